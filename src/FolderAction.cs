@@ -1,0 +1,13 @@
+internal sealed partial class FolderAction : ActionBase
+{
+	protected string folderPath = string.Empty;
+
+	/// <summary>
+	/// Holds the path only; Execute defined elsewhere consumes it.
+	/// </summary>
+	public FolderAction(ImportController owner, string path)
+		: base(owner)
+	{
+		folderPath = path;
+	}
+}

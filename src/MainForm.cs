@@ -1,0 +1,191 @@
+using System.ComponentModel;
+using System.IO;
+using System.Security.AccessControl;
+using System.Threading;
+using System.Windows.Forms;
+using log4net;
+using Redemption;
+
+public sealed partial class MainForm : Form
+{
+	private ImportController controller;
+
+	private StateStore stateStore;
+
+	private Thread workerThread;
+
+	public bool IsScanning;
+
+	public bool IsPaused;
+
+	public bool IsDirty;
+
+	public bool IsFirstRun;
+
+	private IContainer components = null;
+
+	public PictureBox LogoBox;
+
+	public MenuStrip MainMenu;
+
+	public ToolStripMenuItem FileMenu;
+
+	public ToolStripMenuItem HelpMenu;
+
+	public StatusStrip BottomStatus;
+
+	public ListView FileListView;
+
+	public Label StatusLabel;
+
+	public ColumnHeader NameColumn;
+
+	public Button BrowseButton;
+
+	public Button StartButton;
+
+	public OpenFileDialog FileDialog;
+
+	public TabControl MainTabs;
+
+	public TabPage FirstTab;
+
+	public TabPage SecondTab;
+
+	public GroupBox OptionsGroup;
+
+	public GroupBox OutputGroup;
+
+	public Label PathLabel;
+
+	public TextBox PathTextBox;
+
+	public Button ConfirmButton;
+
+	public Button CancelButton;
+
+	public ProgressBar ScanProgress;
+
+	public GroupBox ModeGroup;
+
+	public RadioButton ModeSingleRadio;
+
+	public RadioButton ModeMultiRadio;
+
+	public TreeView FolderTree;
+
+	public FolderBrowserDialog FolderDialog;
+
+	public Label TitleLabel;
+
+	public Label SubtitleLabel;
+
+	public Label CountLabel;
+
+	public Label SizeLabel;
+
+	public Label DateLabel;
+
+	public Label TypeLabel;
+
+	public Label OwnerLabel;
+
+	public ProgressBar ExportProgress;
+
+	public Label DetailLabel;
+
+	public ImageList IconList;
+
+	public ToolStripStatusLabel StatusText;
+
+	public CheckBox RecursiveCheck;
+
+	public Label HintLabel;
+
+	public Label WarningLabel;
+
+	public Button HelpButton;
+
+	public Label ErrorLabel;
+
+	public Label VersionLabel;
+
+	public Label AuthorLabel;
+
+	public Label LicenseLabel;
+
+	public ToolStripMenuItem OpenMenuItem;
+
+	public ToolStripMenuItem SaveMenuItem;
+
+	public ToolStripMenuItem ExitMenuItem;
+
+	public GroupBox DetailsGroup;
+
+	public Label NameValueLabel;
+
+	public Label SizeValueLabel;
+
+	public Label DateValueLabel;
+
+	public Label TypeValueLabel;
+
+	public Label OwnerValueLabel;
+
+	public Label PathValueLabel;
+
+	public Label CountValueLabel;
+
+	public Label HashValueLabel;
+
+	public Label NoteLabel;
+
+	public ToolStripMenuItem ToolsMenuItem;
+
+	public ToolStripMenuItem OptionsMenuItem;
+
+	public ToolStripMenuItem AboutMenuItem;
+
+	public static ILog Logger = LogManager.GetLogger(StringDecoder.Decode(2108189509));
+
+	private NotifyIcon trayIcon;
+
+	/// <summary>
+	/// Whether a file exists next to the executable decides IsFirstRun, and the result is fixed for
+	/// the form's lifetime because the controller receives it once here.
+	/// </summary>
+	public MainForm()
+	{
+		InitializeComponent();
+		string text = null;
+		// The file name is resolved against Application.StartupPath rather than the current
+		// directory, so the check does not depend on where the tool was launched from.
+		text = Path.Combine(Application.StartupPath, StringDecoder.Decode(2108188578));
+		FileInfo fileInfo = new FileInfo(text);
+		if (fileInfo.Exists)
+		{
+			IsFirstRun = false;
+		}
+		else
+		{
+			IsFirstRun = true;
+		}
+		// The controller is given this form and the first-run flag before stateStore exists, so
+		// anything the controller does during construction cannot rely on stateStore.
+		controller = new ImportController(this, IsFirstRun);
+		stateStore = new StateStore();
+	}
+
+	/// <summary>
+	/// Only the designer container is disposed here; controller, stateStore, workerThread and
+	/// trayIcon are not released by this method.
+	/// </summary>
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+}

@@ -1,0 +1,13 @@
+internal sealed partial class ToggleAction : ActionBase
+{
+	protected bool enabled;
+
+	/// <summary>
+	/// Stores the flag for later use; the constructor performs no action itself.
+	/// </summary>
+	public ToggleAction(ImportController owner, bool value)
+		: base(owner)
+	{
+		enabled = value;
+	}
+}
