@@ -10,4 +10,12 @@ internal sealed partial class FolderAction : ActionBase
 	{
 		folderPath = path;
 	}
+
+	/// <summary>
+	/// Adds the stored path to the list as one PST file.
+	/// </summary>
+	public override void Execute()
+	{
+		controller.AddFile(folderPath);
+	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Security.AccessControl;
@@ -187,5 +188,99 @@ public sealed partial class MainForm : Form
 			components.Dispose();
 		}
 		base.Dispose(disposing);
+	}
+
+	/// <summary>
+	/// Add PST...: each file picked in the dialog is added through its own FolderAction.
+	/// </summary>
+	private void BrowseButton_Click(object sender, EventArgs e)
+	{
+		if (FileDialog.ShowDialog(this) == DialogResult.OK)
+		{
+			foreach (string file in FileDialog.FileNames)
+			{
+				new FolderAction(controller, file).Execute();
+			}
+		}
+	}
+
+	/// <summary>
+	/// File > Add folder...: adds the PST files of the folder picked.
+	/// </summary>
+	private void OpenMenuItem_Click(object sender, EventArgs e)
+	{
+		if (FolderDialog.ShowDialog(this) == DialogResult.OK)
+		{
+			new FileAction(controller, FolderDialog.SelectedPath).Execute();
+		}
+	}
+
+	/// <summary>
+	/// Remove is enabled while rows are selected.
+	/// </summary>
+	private void FileListView_SelectedIndexChanged(object sender, EventArgs e)
+	{
+		StartButton.Enabled = FileListView.SelectedItems.Count > 0;
+	}
+
+	private void StartButton_Click(object sender, EventArgs e)
+	{
+		controller.RemoveSelectedItems();
+	}
+
+	private void ConfirmButton_Click(object sender, EventArgs e)
+	{
+		new RefreshAction(controller).Execute();
+	}
+
+	/// <summary>
+	/// Merge: the run goes on the worker thread, which reaches the controls through Invoke.
+	/// </summary>
+	private void CancelButton_Click(object sender, EventArgs e)
+	{
+		workerThread = new Thread(new ThreadStart(new ProcessingCommand(controller).Execute));
+		workerThread.Start();
+	}
+
+	private void OptionsMenuItem_Click(object sender, EventArgs e)
+	{
+		new ToggleAction(controller, OptionsMenuItem.Checked).Execute();
+	}
+
+	/// <summary>
+	/// Opens the results window: a source node shows the summary; a message-class node filters its
+	/// folder by its own text; a folder node asks the filter, prefilled "IPM.".
+	/// </summary>
+	private void FolderTree_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+	{
+		TreeNode node = e.Node;
+		if (node.Parent == null)
+		{
+			controller.OpenResultsWindow(node.Text, "", "", true, "IPM.");
+			return;
+		}
+
+		string filter = node.Text;
+		if (node.ImageIndex == 1)
+		{
+			node = node.Parent;
+		}
+		else
+		{
+			InputDialog dialog = new InputDialog();
+			dialog.InputTextBox.Text = "IPM.";
+			if (dialog.ShowDialog(this) != DialogResult.OK)
+			{
+				return;
+			}
+			filter = dialog.InputTextBox.Text;
+		}
+
+		TreeNode source = node;
+		while (source.Parent != null)
+		{
+			source = source.Parent;
+		}
+		controller.OpenResultsWindow(source.Text, controller.GetNameWithoutExtension(node.Text), "", false, filter);
 	}
 }

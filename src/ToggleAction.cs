@@ -10,4 +10,12 @@ internal sealed partial class ToggleAction : ActionBase
 	{
 		enabled = value;
 	}
+
+	/// <summary>
+	/// Turns the log file on or off with the stored flag.
+	/// </summary>
+	public override void Execute()
+	{
+		controller.ConfigureLogging(enabled);
+	}
 }

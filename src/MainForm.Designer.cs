@@ -1,0 +1,396 @@
+public sealed partial class MainForm
+{
+	/// <summary>
+	/// Designer-generated layout: the source list and its buttons, the destination, the merge mode
+	/// and report details (sharing one place), the progress labels and bars, and the folder tree.
+	/// Remove, Destination... and Merge start disabled; ImportController enables them.
+	/// </summary>
+	private void InitializeComponent()
+	{
+		this.MainMenu = new System.Windows.Forms.MenuStrip();
+		this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
+		this.OpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.ToolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.OptionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.FileListView = new System.Windows.Forms.ListView();
+		this.NameColumn = new System.Windows.Forms.ColumnHeader();
+		this.BrowseButton = new System.Windows.Forms.Button();
+		this.StartButton = new System.Windows.Forms.Button();
+		this.PathLabel = new System.Windows.Forms.Label();
+		this.PathTextBox = new System.Windows.Forms.TextBox();
+		this.ConfirmButton = new System.Windows.Forms.Button();
+		this.CancelButton = new System.Windows.Forms.Button();
+		this.ModeGroup = new System.Windows.Forms.GroupBox();
+		this.ModeSingleRadio = new System.Windows.Forms.RadioButton();
+		this.ModeMultiRadio = new System.Windows.Forms.RadioButton();
+		this.RecursiveCheck = new System.Windows.Forms.CheckBox();
+		this.DetailsGroup = new System.Windows.Forms.GroupBox();
+		this.DetailLabel = new System.Windows.Forms.Label();
+		this.NameValueLabel = new System.Windows.Forms.Label();
+		this.NoteLabel = new System.Windows.Forms.Label();
+		this.TypeValueLabel = new System.Windows.Forms.Label();
+		this.CountLabel = new System.Windows.Forms.Label();
+		this.SizeLabel = new System.Windows.Forms.Label();
+		this.TypeLabel = new System.Windows.Forms.Label();
+		this.ScanProgress = new System.Windows.Forms.ProgressBar();
+		this.ExportProgress = new System.Windows.Forms.ProgressBar();
+		this.OwnerLabel = new System.Windows.Forms.Label();
+		this.OwnerValueLabel = new System.Windows.Forms.Label();
+		this.LicenseLabel = new System.Windows.Forms.Label();
+		this.WarningLabel = new System.Windows.Forms.Label();
+		this.HintLabel = new System.Windows.Forms.Label();
+		this.FolderTree = new System.Windows.Forms.TreeView();
+		this.FileDialog = new System.Windows.Forms.OpenFileDialog();
+		this.FolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+		this.MainMenu.SuspendLayout();
+		this.ModeGroup.SuspendLayout();
+		this.DetailsGroup.SuspendLayout();
+		this.SuspendLayout();
+		// 
+		// MainMenu
+		// 
+		this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.FileMenu,
+			this.ToolsMenuItem});
+		this.MainMenu.Location = new System.Drawing.Point(0, 0);
+		this.MainMenu.Name = "MainMenu";
+		this.MainMenu.Size = new System.Drawing.Size(760, 24);
+		this.MainMenu.TabIndex = 0;
+		// 
+		// FileMenu
+		// 
+		this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.OpenMenuItem});
+		this.FileMenu.Name = "FileMenu";
+		this.FileMenu.Text = "&File";
+		// 
+		// OpenMenuItem
+		// 
+		this.OpenMenuItem.Name = "OpenMenuItem";
+		this.OpenMenuItem.Text = "Add &folder...";
+		this.OpenMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
+		// 
+		// ToolsMenuItem
+		// 
+		this.ToolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.OptionsMenuItem});
+		this.ToolsMenuItem.Name = "ToolsMenuItem";
+		this.ToolsMenuItem.Text = "&Tools";
+		// 
+		// OptionsMenuItem
+		// 
+		this.OptionsMenuItem.CheckOnClick = true;
+		this.OptionsMenuItem.Name = "OptionsMenuItem";
+		this.OptionsMenuItem.Text = "Write log file";
+		this.OptionsMenuItem.Click += new System.EventHandler(this.OptionsMenuItem_Click);
+		// 
+		// FileListView
+		// 
+		this.FileListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+			this.NameColumn});
+		this.FileListView.FullRowSelect = true;
+		this.FileListView.HideSelection = false;
+		this.FileListView.Location = new System.Drawing.Point(12, 32);
+		this.FileListView.Name = "FileListView";
+		this.FileListView.Size = new System.Drawing.Size(400, 150);
+		this.FileListView.TabIndex = 1;
+		this.FileListView.UseCompatibleStateImageBehavior = false;
+		this.FileListView.View = System.Windows.Forms.View.Details;
+		this.FileListView.SelectedIndexChanged += new System.EventHandler(this.FileListView_SelectedIndexChanged);
+		// 
+		// NameColumn
+		// 
+		this.NameColumn.Text = "Source PST files";
+		this.NameColumn.Width = 380;
+		// 
+		// BrowseButton
+		// 
+		this.BrowseButton.Location = new System.Drawing.Point(420, 32);
+		this.BrowseButton.Name = "BrowseButton";
+		this.BrowseButton.Size = new System.Drawing.Size(100, 23);
+		this.BrowseButton.TabIndex = 2;
+		this.BrowseButton.Text = "Add PST...";
+		this.BrowseButton.UseVisualStyleBackColor = true;
+		this.BrowseButton.Click += new System.EventHandler(this.BrowseButton_Click);
+		// 
+		// StartButton
+		// 
+		this.StartButton.Enabled = false;
+		this.StartButton.Location = new System.Drawing.Point(420, 61);
+		this.StartButton.Name = "StartButton";
+		this.StartButton.Size = new System.Drawing.Size(100, 23);
+		this.StartButton.TabIndex = 3;
+		this.StartButton.Text = "Remove";
+		this.StartButton.UseVisualStyleBackColor = true;
+		this.StartButton.Click += new System.EventHandler(this.StartButton_Click);
+		// 
+		// PathLabel
+		// 
+		this.PathLabel.AutoSize = true;
+		this.PathLabel.Location = new System.Drawing.Point(12, 192);
+		this.PathLabel.Name = "PathLabel";
+		this.PathLabel.Size = new System.Drawing.Size(95, 13);
+		this.PathLabel.TabIndex = 4;
+		this.PathLabel.Text = "Destination folder:";
+		// 
+		// PathTextBox
+		// 
+		this.PathTextBox.Location = new System.Drawing.Point(12, 208);
+		this.PathTextBox.Name = "PathTextBox";
+		this.PathTextBox.ReadOnly = true;
+		this.PathTextBox.Size = new System.Drawing.Size(400, 20);
+		this.PathTextBox.TabIndex = 5;
+		// 
+		// ConfirmButton
+		// 
+		this.ConfirmButton.Enabled = false;
+		this.ConfirmButton.Location = new System.Drawing.Point(420, 206);
+		this.ConfirmButton.Name = "ConfirmButton";
+		this.ConfirmButton.Size = new System.Drawing.Size(100, 23);
+		this.ConfirmButton.TabIndex = 6;
+		this.ConfirmButton.Text = "Destination...";
+		this.ConfirmButton.UseVisualStyleBackColor = true;
+		this.ConfirmButton.Click += new System.EventHandler(this.ConfirmButton_Click);
+		// 
+		// CancelButton
+		// 
+		this.CancelButton.Enabled = false;
+		this.CancelButton.Location = new System.Drawing.Point(420, 242);
+		this.CancelButton.Name = "CancelButton";
+		this.CancelButton.Size = new System.Drawing.Size(100, 23);
+		this.CancelButton.TabIndex = 7;
+		this.CancelButton.Text = "Merge";
+		this.CancelButton.UseVisualStyleBackColor = true;
+		this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
+		// 
+		// ModeGroup
+		// 
+		this.ModeGroup.Controls.Add(this.ModeSingleRadio);
+		this.ModeGroup.Controls.Add(this.ModeMultiRadio);
+		this.ModeGroup.Controls.Add(this.RecursiveCheck);
+		this.ModeGroup.Location = new System.Drawing.Point(12, 236);
+		this.ModeGroup.Name = "ModeGroup";
+		this.ModeGroup.Size = new System.Drawing.Size(400, 88);
+		this.ModeGroup.TabIndex = 8;
+		this.ModeGroup.TabStop = false;
+		this.ModeGroup.Text = "Merge mode";
+		// 
+		// ModeSingleRadio
+		// 
+		this.ModeSingleRadio.AutoSize = true;
+		this.ModeSingleRadio.Checked = true;
+		this.ModeSingleRadio.Location = new System.Drawing.Point(10, 18);
+		this.ModeSingleRadio.Name = "ModeSingleRadio";
+		this.ModeSingleRadio.Size = new System.Drawing.Size(220, 17);
+		this.ModeSingleRadio.TabIndex = 0;
+		this.ModeSingleRadio.TabStop = true;
+		this.ModeSingleRadio.Text = "Keep a top folder for each source PST";
+		this.ModeSingleRadio.UseVisualStyleBackColor = true;
+		// 
+		// ModeMultiRadio
+		// 
+		this.ModeMultiRadio.AutoSize = true;
+		this.ModeMultiRadio.Location = new System.Drawing.Point(10, 40);
+		this.ModeMultiRadio.Name = "ModeMultiRadio";
+		this.ModeMultiRadio.Size = new System.Drawing.Size(220, 17);
+		this.ModeMultiRadio.TabIndex = 1;
+		this.ModeMultiRadio.Text = "Merge folders of the same name";
+		this.ModeMultiRadio.UseVisualStyleBackColor = true;
+		// 
+		// RecursiveCheck
+		// 
+		this.RecursiveCheck.AutoSize = true;
+		this.RecursiveCheck.Location = new System.Drawing.Point(10, 62);
+		this.RecursiveCheck.Name = "RecursiveCheck";
+		this.RecursiveCheck.Size = new System.Drawing.Size(120, 17);
+		this.RecursiveCheck.TabIndex = 2;
+		this.RecursiveCheck.Text = "Include subfolders";
+		this.RecursiveCheck.UseVisualStyleBackColor = true;
+		// 
+		// DetailsGroup
+		// 
+		this.DetailsGroup.Controls.Add(this.DetailLabel);
+		this.DetailsGroup.Controls.Add(this.NameValueLabel);
+		this.DetailsGroup.Controls.Add(this.NoteLabel);
+		this.DetailsGroup.Controls.Add(this.TypeValueLabel);
+		this.DetailsGroup.Location = new System.Drawing.Point(12, 236);
+		this.DetailsGroup.Name = "DetailsGroup";
+		this.DetailsGroup.Size = new System.Drawing.Size(400, 88);
+		this.DetailsGroup.TabIndex = 9;
+		this.DetailsGroup.TabStop = false;
+		this.DetailsGroup.Text = "Report";
+		this.DetailsGroup.Visible = false;
+		// 
+		// DetailLabel
+		// 
+		this.DetailLabel.AutoSize = true;
+		this.DetailLabel.Location = new System.Drawing.Point(10, 22);
+		this.DetailLabel.Name = "DetailLabel";
+		this.DetailLabel.Size = new System.Drawing.Size(55, 13);
+		this.DetailLabel.TabIndex = 0;
+		this.DetailLabel.Text = "Report file:";
+		// 
+		// NameValueLabel
+		// 
+		this.NameValueLabel.AutoSize = true;
+		this.NameValueLabel.Location = new System.Drawing.Point(90, 22);
+		this.NameValueLabel.Name = "NameValueLabel";
+		this.NameValueLabel.Size = new System.Drawing.Size(0, 13);
+		this.NameValueLabel.TabIndex = 1;
+		// 
+		// NoteLabel
+		// 
+		this.NoteLabel.AutoSize = true;
+		this.NoteLabel.Location = new System.Drawing.Point(10, 48);
+		this.NoteLabel.Name = "NoteLabel";
+		this.NoteLabel.Size = new System.Drawing.Size(55, 13);
+		this.NoteLabel.TabIndex = 2;
+		this.NoteLabel.Text = "Report path:";
+		// 
+		// TypeValueLabel
+		// 
+		this.TypeValueLabel.Location = new System.Drawing.Point(90, 48);
+		this.TypeValueLabel.Name = "TypeValueLabel";
+		this.TypeValueLabel.Size = new System.Drawing.Size(300, 32);
+		this.TypeValueLabel.TabIndex = 3;
+		// 
+		// CountLabel
+		// 
+		this.CountLabel.AutoSize = true;
+		this.CountLabel.Location = new System.Drawing.Point(12, 330);
+		this.CountLabel.Name = "CountLabel";
+		this.CountLabel.Size = new System.Drawing.Size(0, 13);
+		this.CountLabel.TabIndex = 10;
+		// 
+		// SizeLabel
+		// 
+		this.SizeLabel.AutoSize = true;
+		this.SizeLabel.Location = new System.Drawing.Point(12, 346);
+		this.SizeLabel.Name = "SizeLabel";
+		this.SizeLabel.Size = new System.Drawing.Size(0, 13);
+		this.SizeLabel.TabIndex = 11;
+		// 
+		// TypeLabel
+		// 
+		this.TypeLabel.AutoSize = true;
+		this.TypeLabel.Location = new System.Drawing.Point(12, 362);
+		this.TypeLabel.Name = "TypeLabel";
+		this.TypeLabel.Size = new System.Drawing.Size(0, 13);
+		this.TypeLabel.TabIndex = 12;
+		// 
+		// ScanProgress
+		// 
+		this.ScanProgress.Location = new System.Drawing.Point(12, 382);
+		this.ScanProgress.Name = "ScanProgress";
+		this.ScanProgress.Size = new System.Drawing.Size(400, 16);
+		this.ScanProgress.TabIndex = 13;
+		// 
+		// ExportProgress
+		// 
+		this.ExportProgress.Location = new System.Drawing.Point(12, 402);
+		this.ExportProgress.Name = "ExportProgress";
+		this.ExportProgress.Size = new System.Drawing.Size(400, 16);
+		this.ExportProgress.TabIndex = 14;
+		// 
+		// OwnerLabel
+		// 
+		this.OwnerLabel.AutoSize = true;
+		this.OwnerLabel.Location = new System.Drawing.Point(12, 426);
+		this.OwnerLabel.Name = "OwnerLabel";
+		this.OwnerLabel.Size = new System.Drawing.Size(70, 13);
+		this.OwnerLabel.TabIndex = 15;
+		this.OwnerLabel.Text = "Items copied:";
+		// 
+		// OwnerValueLabel
+		// 
+		this.OwnerValueLabel.AutoSize = true;
+		this.OwnerValueLabel.Location = new System.Drawing.Point(110, 426);
+		this.OwnerValueLabel.Name = "OwnerValueLabel";
+		this.OwnerValueLabel.Size = new System.Drawing.Size(0, 13);
+		this.OwnerValueLabel.TabIndex = 16;
+		// 
+		// LicenseLabel
+		// 
+		this.LicenseLabel.AutoSize = true;
+		this.LicenseLabel.Location = new System.Drawing.Point(12, 446);
+		this.LicenseLabel.Name = "LicenseLabel";
+		this.LicenseLabel.Size = new System.Drawing.Size(90, 13);
+		this.LicenseLabel.TabIndex = 17;
+		this.LicenseLabel.Text = "Records in folder:";
+		this.LicenseLabel.Visible = false;
+		// 
+		// WarningLabel
+		// 
+		this.WarningLabel.AutoSize = true;
+		this.WarningLabel.Location = new System.Drawing.Point(110, 446);
+		this.WarningLabel.Name = "WarningLabel";
+		this.WarningLabel.Size = new System.Drawing.Size(0, 13);
+		this.WarningLabel.TabIndex = 18;
+		this.WarningLabel.Visible = false;
+		// 
+		// HintLabel
+		// 
+		this.HintLabel.AutoSize = true;
+		this.HintLabel.Location = new System.Drawing.Point(160, 446);
+		this.HintLabel.Name = "HintLabel";
+		this.HintLabel.Size = new System.Drawing.Size(250, 13);
+		this.HintLabel.TabIndex = 19;
+		this.HintLabel.Text = "Double-click a tree node to view the report.";
+		this.HintLabel.Visible = false;
+		// 
+		// FolderTree
+		// 
+		this.FolderTree.Location = new System.Drawing.Point(530, 32);
+		this.FolderTree.Name = "FolderTree";
+		this.FolderTree.Size = new System.Drawing.Size(218, 428);
+		this.FolderTree.TabIndex = 20;
+		this.FolderTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.FolderTree_NodeMouseDoubleClick);
+		// 
+		// FileDialog
+		// 
+		this.FileDialog.Filter = "PST files (*.pst)|*.pst";
+		this.FileDialog.Multiselect = true;
+		this.FileDialog.Title = "Add PST files";
+		// 
+		// MainForm
+		// 
+		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		this.ClientSize = new System.Drawing.Size(760, 472);
+		this.Controls.Add(this.FolderTree);
+		this.Controls.Add(this.HintLabel);
+		this.Controls.Add(this.WarningLabel);
+		this.Controls.Add(this.LicenseLabel);
+		this.Controls.Add(this.OwnerValueLabel);
+		this.Controls.Add(this.OwnerLabel);
+		this.Controls.Add(this.ExportProgress);
+		this.Controls.Add(this.ScanProgress);
+		this.Controls.Add(this.TypeLabel);
+		this.Controls.Add(this.SizeLabel);
+		this.Controls.Add(this.CountLabel);
+		this.Controls.Add(this.DetailsGroup);
+		this.Controls.Add(this.ModeGroup);
+		this.Controls.Add(this.CancelButton);
+		this.Controls.Add(this.ConfirmButton);
+		this.Controls.Add(this.PathTextBox);
+		this.Controls.Add(this.PathLabel);
+		this.Controls.Add(this.StartButton);
+		this.Controls.Add(this.BrowseButton);
+		this.Controls.Add(this.FileListView);
+		this.Controls.Add(this.MainMenu);
+		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+		this.MainMenuStrip = this.MainMenu;
+		this.MaximizeBox = false;
+		this.Name = "MainForm";
+		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		this.Text = "PST Merge";
+		this.MainMenu.ResumeLayout(false);
+		this.MainMenu.PerformLayout();
+		this.ModeGroup.ResumeLayout(false);
+		this.ModeGroup.PerformLayout();
+		this.DetailsGroup.ResumeLayout(false);
+		this.DetailsGroup.PerformLayout();
+		this.ResumeLayout(false);
+		this.PerformLayout();
+	}
+}

@@ -1,0 +1,402 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using Redemption;
+
+internal sealed partial class MapiSessionHost
+{
+	/// <summary>
+	/// The report's header row; each item merged adds one row with these columns.
+	/// </summary>
+	private const string ReportHeader = "Source PST,Output PST,Folder,Message Class,Subject,Sender Name,Sender Address,Recipients,Categories,Email 1,Email 2,Copied";
+
+	/// <summary>
+	/// Message classes that choose the results grid, in the order of the switches in the populate.
+	/// </summary>
+	private static readonly string[] GridClasses = { "IPM.Contact", "IPM.DistList", "IPM.Note", "IPM.Activity", "IPM.StickyNote" };
+
+	private string reportFile = string.Empty;
+
+	#region Session and merge
+
+	/// <summary>
+	/// Called once logging has been configured; writes the host's line to the log.
+	/// </summary>
+	public void gl()
+	{
+		logger.Debug("MAPI session host started, interactive: " + IsInteractive);
+	}
+
+	/// <summary>
+	/// Checks a source file by opening it as a PST store. Returns true when it can't be opened
+	/// (not a PST, missing, unreadable), else the flag it was given.
+	/// </summary>
+	public bool gl(string file, bool rejected)
+	{
+		try
+		{
+			Session.OpenPstStore(file);
+			return rejected;
+		}
+		catch (Exception ex)
+		{
+			logger.Error("The PST file " + file + " can't be opened: " + ex.Message);
+			return true;
+		}
+	}
+
+	/// <summary>
+	/// Keeps the report path for the run and starts the report file with its header row.
+	/// </summary>
+	public void ka(string reportPath)
+	{
+		reportFile = reportPath;
+		File.WriteAllText(reportFile, ReportHeader + Environment.NewLine);
+	}
+
+	/// <summary>
+	/// Merges one source into the output PST beside the report: under a top folder named after the
+	/// source file, or with hideSource straight under the output's root, where folders of the same
+	/// name are merged. Without subFolders only the top-level folders are copied.
+	/// </summary>
+	public void gl(string file, int position, bool hideSource, bool subFolders)
+	{
+		try
+		{
+			string outputFile = Path.ChangeExtension(reportFile, ".pst");
+			RDOFolder source = Session.OpenPstStore(file).IPMRootFolder;
+			RDOFolder target = Session.CreatePstStore(outputFile).IPMRootFolder;
+			string rootText = Path.GetFileName(file);
+			if (hideSource == false)
+			{
+				target = FindOrAddFolder(target, rootText);
+			}
+
+			currentStore = file;
+			IsRecursive = subFolders;
+			ItemCount = 0;
+			ProcessedCount = 0;
+			foreach (RDOFolder folder in source.Folders)
+			{
+				ItemCount += CountItems(folder);
+			}
+
+			fileSavedHandler(rootText, true, new ArrayList(), 0, string.Empty);
+			foreach (RDOFolder folder in source.Folders)
+			{
+				MergeFolder(folder, target, rootText);
+			}
+
+			logMessageHandler(position, file, outputFile);
+			controller.ShowInfoPanelAsync();
+		}
+		catch (Exception ex)
+		{
+			logger.Error("The merge of " + file + " failed due to: " + ex.Message);
+		}
+	}
+
+	/// <summary>
+	/// Items of the folder, and of its subfolders when they are merged too.
+	/// </summary>
+	private int CountItems(RDOFolder folder)
+	{
+		int count = folder.Items.Count;
+		if (IsRecursive)
+		{
+			foreach (RDOFolder child in folder.Folders)
+			{
+				count += CountItems(child);
+			}
+		}
+		return count;
+	}
+
+	private static RDOFolder FindOrAddFolder(RDOFolder parent, string name)
+	{
+		foreach (RDOFolder existing in parent.Folders)
+		{
+			if (existing.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
+			{
+				return existing;
+			}
+		}
+		return parent.AddFolder(name);
+	}
+
+	/// <summary>
+	/// Copies the folder's items into its namesake under parent, one report row each, then adds
+	/// the folder to the tree under holder, its subfolders under it, and last its record count.
+	/// </summary>
+	private void MergeFolder(RDOFolder folder, RDOFolder parent, string holder)
+	{
+		RDOFolder copy = FindOrAddFolder(parent, folder.Name);
+		ArrayList messageClasses = new ArrayList();
+		foreach (RDOMail item in folder.Items)
+		{
+			bool copied = true;
+			try
+			{
+				item.CopyTo(copy);
+			}
+			catch (Exception ex)
+			{
+				copied = false;
+				logger.Error("The copy of an item of " + folder.Name + " failed due to: " + ex.Message);
+			}
+			if (!messageClasses.Contains(item.MessageClass))
+			{
+				messageClasses.Add(item.MessageClass);
+			}
+			File.AppendAllText(reportFile, CsvRow(currentStore, Path.ChangeExtension(reportFile, ".pst"), folder.Name,
+				item.MessageClass, item.Subject, item.SenderName, item.SenderEmailAddress, item.To, item.Categories,
+				item.Email1Address, item.Email2Address, copied.ToString()) + Environment.NewLine);
+			ProcessedCount++;
+			stepHandler(ProcessedCount * 100 / ItemCount);
+			retryHandler(ProcessedCount);
+		}
+
+		fileSavedHandler(folder.Name, false, messageClasses, folder.Items.Count, holder);
+		if (IsRecursive)
+		{
+			foreach (RDOFolder child in folder.Folders)
+			{
+				MergeFolder(child, copy, folder.Name);
+			}
+		}
+		bytesHandler(folder.Items.Count, folder.Name);
+	}
+
+	#endregion
+
+	#region Report
+
+	/// <summary>
+	/// Hands the report's location to the host for the results window.
+	/// </summary>
+	public void kc(string report, bool open)
+	{
+		reportFile = report;
+	}
+
+	/// <summary>
+	/// Reads the report back and fills the results grid: the summary gives one row per source;
+	/// else the rows of the folder whose message class starts with the filter (a trailing * is
+	/// dropped), in the grid that the filter's message class chooses.
+	/// </summary>
+	public void gl(string report, string folder, string filter, bool summary)
+	{
+		try
+		{
+			ArrayList rows = new ArrayList();
+			foreach (string line in File.ReadAllLines(report))
+			{
+				rows.Add(SplitCsv(line));
+			}
+			rows.RemoveAt(0);
+			int row = 0;
+
+			if (summary)
+			{
+				completeHandler();
+				ArrayList sources = new ArrayList();
+				foreach (string[] fields in rows)
+				{
+					if (!sources.Contains(fields[0]))
+					{
+						sources.Add(fields[0]);
+					}
+				}
+				foreach (string source in sources)
+				{
+					int copied = 0;
+					int extracted = 0;
+					string output = string.Empty;
+					foreach (string[] fields in rows)
+					{
+						if (fields[0] == source)
+						{
+							extracted++;
+							output = fields[1];
+							if (fields[11] == bool.TrueString)
+							{
+								copied++;
+							}
+						}
+					}
+					itemFoundHandler(source, copied.ToString(), extracted.ToString(), output, row++);
+				}
+				return;
+			}
+
+			string prefix = filter.TrimEnd('*');
+			int grid = Array.FindIndex(GridClasses, c => prefix.StartsWith(c, StringComparison.OrdinalIgnoreCase));
+			switch (grid)
+			{
+				case 0: cancelHandler(); break;
+				case 1: pauseHandler(); break;
+				case 2: resumeHandler(); break;
+				case 3:
+				case 4: stopHandler(); break;
+				default: closeHandler(); break;
+			}
+
+			foreach (string[] f in rows)
+			{
+				if (f[2].Equals(folder, StringComparison.OrdinalIgnoreCase) && f[3].StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+				{
+					switch (grid)
+					{
+						case 0: folderFoundHandler(f[2], f[6], f[9], f[10], row++); break;
+						case 1: progressHandler(f[2], f[6], f[9], row++); break;
+						case 2: mailHandler(f[2], f[4], f[5], f[6], row++); break;
+						case 3:
+						case 4: errorHandler(f[2], f[4], row++); break;
+						default: attachmentHandler(f[2], f[5], f[6], f[7], f[8], row++); break;
+					}
+				}
+			}
+		}
+		catch (Exception ex)
+		{
+			logger.Error("The report " + report + " can't be shown: " + ex.Message);
+		}
+	}
+
+	/// <summary>
+	/// One CSV line; a field holding a comma or a quote is quoted, its quotes doubled.
+	/// </summary>
+	private static string CsvRow(params string[] fields)
+	{
+		for (int i = 0; i < fields.Length; i++)
+		{
+			if (fields[i].IndexOf(',') >= 0 || fields[i].IndexOf('"') >= 0)
+			{
+				fields[i] = "\"" + fields[i].Replace("\"", "\"\"") + "\"";
+			}
+		}
+		return string.Join(",", fields);
+	}
+
+	private static string[] SplitCsv(string line)
+	{
+		ArrayList fields = new ArrayList();
+		StringBuilder field = new StringBuilder();
+		bool quoted = false;
+		for (int i = 0; i < line.Length; i++)
+		{
+			if (line[i] == '"' && quoted && i + 1 < line.Length && line[i + 1] == '"')
+			{
+				field.Append('"');
+				i++;
+			}
+			else if (line[i] == '"')
+			{
+				quoted = !quoted;
+			}
+			else if (line[i] == ',' && !quoted)
+			{
+				fields.Add(field.ToString());
+				field.Length = 0;
+			}
+			else
+			{
+				field.Append(line[i]);
+			}
+		}
+		fields.Add(field.ToString());
+		return (string[])fields.ToArray(typeof(string));
+	}
+
+	#endregion
+
+	#region Callback handlers: each forwards to ImportController
+
+	private void OnNotify(int count, string caption, string detail)
+	{
+		controller.UpdateStatus(count, caption, detail);
+	}
+
+	private void OnNotify(int step)
+	{
+		controller.SetFileProgressAsync(step);
+	}
+
+	private void OnNotify(string fileName, bool success, ArrayList items, long size, string message)
+	{
+		controller.AddNodeToTree(fileName, success, items, size, message);
+	}
+
+	private void OnNotify(long bytes, string folder)
+	{
+		controller.UpdateNodeCount(bytes, folder);
+	}
+
+	private void OnItemNotify(int attempt)
+	{
+		controller.SetCounterTextAsync(attempt);
+	}
+
+	private void OnNotify(string first, string second, string third, string fourth, int value)
+	{
+		controller.AddSummaryRow(first, second, third, fourth, value);
+	}
+
+	private void OnItemNotify(string first, string second, string third, string fourth, int value)
+	{
+		controller.AddDetailRow(first, second, third, fourth, value);
+	}
+
+	private void OnNotify(string first, string second, string third, int value)
+	{
+		controller.AddCountRow(first, second, third, value);
+	}
+
+	private void OnMailNotify(string first, string second, string third, string fourth, int value)
+	{
+		controller.AddResultRow(first, second, third, fourth, value);
+	}
+
+	private void OnNotify(string first, string second, int value)
+	{
+		controller.AddPairRow(first, second, value);
+	}
+
+	private void OnNotify(string first, string second, string third, string fourth, string fifth, int value)
+	{
+		controller.AddFullRow(first, second, third, fourth, fifth, value);
+	}
+
+	private void OnComplete()
+	{
+		controller.ConfigureSummaryGrid();
+	}
+
+	private void OnCancel()
+	{
+		controller.ConfigureDetailGrid();
+	}
+
+	private void OnPause()
+	{
+		controller.ConfigureCountGrid();
+	}
+
+	private void OnResume()
+	{
+		controller.ConfigureErrorGrid();
+	}
+
+	private void OnStop()
+	{
+		controller.ConfigurePairGrid();
+	}
+
+	private void OnClose()
+	{
+		controller.ConfigureFullGrid();
+	}
+
+	#endregion
+}
