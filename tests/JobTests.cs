@@ -19,4 +19,81 @@ public class JobTests
 		Assert.False(form.StartButton.Enabled || form.ConfirmButton.Enabled || form.CancelButton.Enabled || form.DetailsGroup.Visible);
 		form.Close();
 	}
+
+	[Fact]
+	public void AddPst_ListsEachFile()
+	{
+		MainForm form = Ui.Open();
+		string folder = Ui.Sources();
+		new FolderAction(Ui.Controller(form), Path.Combine(folder, "a.pst")).Execute();
+		Assert.False(form.ConfirmButton.Enabled);
+		new FolderAction(Ui.Controller(form), Path.Combine(folder, "b.pst")).Execute();
+		Assert.Equal(new[] { Path.Combine(folder, "a.pst"), Path.Combine(folder, "b.pst") }, form.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text));
+		Assert.True(form.ConfirmButton.Enabled);
+		form.Close();
+	}
+
+	[Fact]
+	public void AddPst_RefusesAFileThatIsNoPstAndAFileListedAlready()
+	{
+		MainForm form = Ui.Open();
+		string pst = Path.Combine(Ui.Sources(), "a.pst");
+		string text = Path.Combine(Ui.NewFolder(), "x.pst");
+		File.WriteAllText(text, "not a store\n");
+		List<string> captions = Ui.Answer(delegate
+		{
+			new FolderAction(Ui.Controller(form), text).Execute();
+			new FolderAction(Ui.Controller(form), pst).Execute();
+			new FolderAction(Ui.Controller(form), pst).Execute();
+			new FolderAction(Ui.Controller(form), text).Execute();
+		});
+		Assert.Equal(new[] { "PST Merge", "Duplicate Entry", "PST Merge" }, captions);
+		Assert.Single(form.FileListView.Items);
+		form.Close();
+	}
+
+	[Fact]
+	public void AddFolder_ListsItsPstFilesAndTellsOfAnEmptyFolder()
+	{
+		MainForm form = Ui.Open();
+		form.FolderDialog.SelectedPath = Ui.Sources();
+		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		Assert.Equal(2, form.FileListView.Items.Count);
+		Assert.True(form.ConfirmButton.Enabled);
+		form.FolderDialog.SelectedPath = Ui.NewFolder();
+		Assert.Contains("PST Merge", Ui.Answer(() => form.OpenMenuItem.PerformClick()));
+		Assert.Equal(2, form.FileListView.Items.Count);
+		form.Close();
+	}
+
+	[Fact]
+	public void Remove_TakesOutTheSelectedRows()
+	{
+		MainForm form = Ui.Open();
+		form.FolderDialog.SelectedPath = Ui.Sources();
+		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		form.FileListView.Items[0].Selected = true;
+		form.StartButton.PerformClick();
+		Assert.Equal("b.pst", Path.GetFileName(form.FileListView.Items.Cast<ListViewItem>().Single().Text));
+		Assert.True(form.ConfirmButton.Enabled);
+		form.FileListView.Items[0].Selected = true;
+		form.StartButton.PerformClick();
+		Assert.Empty(form.FileListView.Items);
+		Assert.False(form.StartButton.Enabled || form.ConfirmButton.Enabled);
+		form.Close();
+	}
+
+	[Fact]
+	public void Destination_ShowsTheFolderAndEnablesMerge()
+	{
+		MainForm form = Ui.Open();
+		form.FolderDialog.SelectedPath = Ui.Sources();
+		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		string destination = Ui.NewFolder();
+		form.FolderDialog.SelectedPath = destination;
+		Ui.Answer(() => form.ConfirmButton.PerformClick());
+		Assert.Equal(destination, form.PathTextBox.Text);
+		Assert.True(form.CancelButton.Enabled);
+		form.Close();
+	}
 }
