@@ -633,10 +633,9 @@ public sealed class ImportController
 
             string chapName;
 
-            // Only the direct children of TopNode are searched; TopNode is the first visible node,
-            // not necessarily the first root, and this throws if the tree is empty, which the
-            // catch logs.
-            foreach (TreeNode clFolder in mainForm.FolderTree.TopNode.Nodes)
+            // Only the direct children of the source's root node, the last one added, are
+            // searched; with no root yet this throws, which the catch logs.
+            foreach (TreeNode clFolder in NewRootNode.Nodes)
             {
                 Application.DoEvents();
 

@@ -96,4 +96,40 @@ public class JobTests
 		Assert.True(form.CancelButton.Enabled);
 		form.Close();
 	}
+
+	[Fact]
+	public void Merge_KeepsATopFolderPerSourceWithItsSubfoldersAndReportsEachItem()
+	{
+		MainForm form = Ui.Merged(false, true);
+		string[] output = File.ReadAllLines(Directory.GetFiles(form.PathTextBox.Text, "*.pst").Single());
+		Assert.Contains("a.pst\\Inbox\\Sub\tIPM.Note\tDeep\tAnn\tann@x.org\tbob@x.org\t\t\t", output);
+		Assert.Contains("b.pst\\Notes\tIPM.DistList\tTeam\t\t/o=X/cn=team\t\t\tteam@x.org\t", output);
+		string[] report = File.ReadAllLines(Path.Combine(form.PathTextBox.Text, form.NameValueLabel.Text));
+		Assert.Equal("Source PST,Output PST,Folder,Message Class,Subject,Sender Name,Sender Address,Recipients,Categories,Email 1,Email 2,Copied", report[0]);
+		Assert.Equal(7, report.Length);
+		Assert.EndsWith(".pst,Inbox,IPM.Note,\"See \"\"this\"\", please\",Cy,cy@x.org,ann@x.org,,,,True", report[4]);
+		Assert.Equal(new[] { "a.pst", "b.pst" }, form.FolderTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+		TreeNode a = form.FolderTree.Nodes[0];
+		TreeNode b = form.FolderTree.Nodes[1];
+		Assert.Equal(new[] { "Inbox (1 records ) ", "Contacts (1 records ) " }, a.Nodes.Cast<TreeNode>().Select(n => n.Text));
+		Assert.Equal(new[] { "IPM.Note", "Sub" }, a.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+		Assert.Equal("Notes (2 records ) ", b.Nodes[1].Text);
+		Assert.Equal(new[] { "IPM.StickyNote", "IPM.DistList" }, b.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
+		Assert.Equal("3", form.OwnerValueLabel.Text);
+		form.Close();
+	}
+
+	[Fact]
+	public void Merge_MergesSameNamedFoldersAndLeavesSubfoldersOut()
+	{
+		MainForm form = Ui.Merged(true, false);
+		string[] output = File.ReadAllLines(Directory.GetFiles(form.PathTextBox.Text, "*.pst").Single());
+		Assert.Equal(2, output.Count(l => l.StartsWith("Inbox\tIPM.Note\t")));
+		Assert.DoesNotContain(output, l => l.Contains("Sub") || l.Contains(".pst"));
+		string[] report = File.ReadAllLines(Path.Combine(form.PathTextBox.Text, form.NameValueLabel.Text));
+		Assert.Equal(6, report.Length);
+		Assert.DoesNotContain(report, l => l.Contains(",Sub,"));
+		Assert.Single(form.FolderTree.Nodes[0].Nodes[0].Nodes);
+		form.Close();
+	}
 }
