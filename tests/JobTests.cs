@@ -132,4 +132,57 @@ public class JobTests
 		Assert.Single(form.FolderTree.Nodes[0].Nodes[0].Nodes);
 		form.Close();
 	}
+
+	[Fact]
+	public void Results_ASourceNodeShowsTheSummaryInOneWindowThatDisablesTheMainForm()
+	{
+		MainForm form = Ui.Merged(false, true);
+		Ui.DoubleClick(form, form.FolderTree.Nodes[0]);
+		Ui.DoubleClick(form, form.FolderTree.Nodes[1]);
+		ResultsForm results = Application.OpenForms.OfType<ResultsForm>().Single();
+		Assert.False(form.Enabled);
+		string output = Directory.GetFiles(form.PathTextBox.Text, "*.pst").Single();
+		Assert.Equal("Source PST File Name|Copied Item Count|Extracted Item Count|Output PST File Name;a.pst|3|3|" + Path.GetFileName(output) + ";2", Grid(results));
+		results.Close();
+		Assert.True(form.Enabled);
+		form.Close();
+	}
+
+	[Fact]
+	public void Results_TheFilterChoosesTheGridAndItsRows()
+	{
+		MainForm form = Ui.Merged(false, true);
+		TreeNode a = form.FolderTree.Nodes[0];
+		TreeNode b = form.FolderTree.Nodes[1];
+		Assert.Equal("Folder Name|Sender|Sender Email Address|Recipient|Category;Inbox|Ann|ann@x.org|bob@x.org|Work;2", Show(form, a.Nodes[0]));
+		Assert.Equal("Folder Name|Mail Subject|Common Name|Email Address;Inbox|Hello|Ann|ann@x.org;2", Show(form, a.Nodes[0].Nodes[0]));
+		Assert.Equal("Folder Name|Exchange DN|Primary Email Address|Secondary Email Address;Contacts|/o=X/cn=bob|bob@x.org|bob@home.org;1", Show(form, a.Nodes[1].Nodes[0]));
+		Assert.Equal("Folder Name|Journal Subject;Notes|Remember;1", Show(form, b.Nodes[1].Nodes[0]));
+		Assert.Equal("Folder Name|Exchange DN|Primary Email Address;Notes|/o=X/cn=team|team@x.org;1", Show(form, b.Nodes[1].Nodes[1]));
+		form.Close();
+	}
+
+	/// <summary>
+	/// Double-clicks the node, answering the filter dialog with its prefilled text, and returns
+	/// the results grid as text; the window is closed again.
+	/// </summary>
+	private static string Show(MainForm form, TreeNode node)
+	{
+		Ui.Answer(() => Ui.DoubleClick(form, node));
+		ResultsForm results = Application.OpenForms.OfType<ResultsForm>().Single();
+		string grid = Grid(results);
+		results.Close();
+		return grid;
+	}
+
+	/// <summary>
+	/// Column headers, the first row's cells (file paths by name) and FooterNote.
+	/// </summary>
+	private static string Grid(ResultsForm results)
+	{
+		DataGridView grid = results.ResultsGrid;
+		return string.Join("|", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) + ";"
+			+ string.Join("|", grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).Select(v => v.EndsWith(".pst") ? Path.GetFileName(v) : v)) + ";"
+			+ results.FooterNote.Text;
+	}
 }
