@@ -162,6 +162,24 @@ public class JobTests
 		form.Close();
 	}
 
+	[Fact]
+	public void LogFile_HoldsTheStartLinesAndWhatIsLoggedAfterwards()
+	{
+		string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Merge.log");
+		File.Delete(log);
+		MainForm form = Ui.Open();
+		form.OptionsMenuItem.PerformClick();
+		new FileAction(Ui.Controller(form), Path.Combine(Ui.NewFolder(), "missing")).Execute();
+		using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+		{
+			string text = reader.ReadToEnd();
+			Assert.Contains("Start the execution of PST Merge Plugin", text);
+			Assert.Contains("MAPI session host started", text);
+			Assert.Contains("The execution of the AddFolder is failed", text);
+		}
+		form.Close();
+	}
+
 	/// <summary>
 	/// Double-clicks the node, answering the filter dialog with its prefilled text, and returns
 	/// the results grid as text; the window is closed again.
