@@ -232,10 +232,9 @@ public sealed partial class MainForm
 		// 
 		// NameValueLabel
 		// 
-		this.NameValueLabel.AutoSize = true;
 		this.NameValueLabel.Location = new System.Drawing.Point(90, 22);
 		this.NameValueLabel.Name = "NameValueLabel";
-		this.NameValueLabel.Size = new System.Drawing.Size(0, 13);
+		this.NameValueLabel.Size = new System.Drawing.Size(300, 20);
 		this.NameValueLabel.TabIndex = 1;
 		// 
 		// NoteLabel

@@ -82,7 +82,7 @@ internal static class Ui
 
 	public static string NewFolder()
 	{
-		string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", Path.GetRandomFileName());
 		Directory.CreateDirectory(path);
 		return path;
 	}
