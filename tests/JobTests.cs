@@ -55,9 +55,7 @@ public class JobTests
 	[Fact]
 	public void AddFolder_ListsItsPstFilesAndTellsOfAnEmptyFolder()
 	{
-		MainForm form = Ui.Open();
-		form.FolderDialog.SelectedPath = Ui.Sources();
-		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		MainForm form = Ui.Listed();
 		Assert.Equal(2, form.FileListView.Items.Count);
 		Assert.True(form.ConfirmButton.Enabled);
 		form.FolderDialog.SelectedPath = Ui.NewFolder();
@@ -69,9 +67,7 @@ public class JobTests
 	[Fact]
 	public void Remove_TakesOutTheSelectedRows()
 	{
-		MainForm form = Ui.Open();
-		form.FolderDialog.SelectedPath = Ui.Sources();
-		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		MainForm form = Ui.Listed();
 		form.FileListView.Items[0].Selected = true;
 		form.StartButton.PerformClick();
 		Assert.Equal("b.pst", Path.GetFileName(form.FileListView.Items.Cast<ListViewItem>().Single().Text));
@@ -86,9 +82,7 @@ public class JobTests
 	[Fact]
 	public void Destination_ShowsTheFolderAndEnablesMerge()
 	{
-		MainForm form = Ui.Open();
-		form.FolderDialog.SelectedPath = Ui.Sources();
-		Ui.Answer(() => form.OpenMenuItem.PerformClick());
+		MainForm form = Ui.Listed();
 		string destination = Ui.NewFolder();
 		form.FolderDialog.SelectedPath = destination;
 		Ui.Answer(() => form.ConfirmButton.PerformClick());

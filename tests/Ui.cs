@@ -106,14 +106,23 @@ internal static class Ui
 	}
 
 	/// <summary>
-	/// Lists the sources through Add folder..., picks a new destination and runs Merge as MainForm
-	/// does, answering the completion message; returns the form once the details panel shows.
+	/// Lists the two sources through File > Add folder..., as MainForm does.
 	/// </summary>
-	public static MainForm Merged(bool mergeSameNames, bool subFolders)
+	public static MainForm Listed()
 	{
 		MainForm form = Open();
 		form.FolderDialog.SelectedPath = Sources();
 		Answer(() => form.OpenMenuItem.PerformClick());
+		return form;
+	}
+
+	/// <summary>
+	/// Lists the sources, picks a new destination and runs Merge as MainForm
+	/// does, answering the completion message; returns the form once the details panel shows.
+	/// </summary>
+	public static MainForm Merged(bool mergeSameNames, bool subFolders)
+	{
+		MainForm form = Listed();
 		form.FolderDialog.SelectedPath = NewFolder();
 		Answer(() => form.ConfirmButton.PerformClick());
 		form.ModeMultiRadio.Checked = mergeSameNames;
