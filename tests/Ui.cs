@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,11 +73,9 @@ internal static class Ui
 	/// <summary>
 	/// A stand-in PST: the !BDN line, then the given item lines.
 	/// </summary>
-	public static string Pst(string folder, string name, params string[] lines)
+	public static void Pst(string folder, string name, params string[] lines)
 	{
-		string path = Path.Combine(folder, name);
-		File.WriteAllText(path, "!BDN\n" + string.Join("\n", lines) + "\n");
-		return path;
+		File.WriteAllText(Path.Combine(folder, name), "!BDN\n" + string.Join("\n", lines) + "\n");
 	}
 
 	public static string NewFolder()
@@ -117,8 +115,8 @@ internal static class Ui
 	}
 
 	/// <summary>
-	/// Lists the sources, picks a new destination and runs Merge as MainForm
-	/// does, answering the completion message; returns the form once the details panel shows.
+	/// Lists the sources, picks a new destination and runs Merge as MainForm does, answering the
+	/// completion message; returns the form once the details panel shows.
 	/// </summary>
 	public static MainForm Merged(bool mergeSameNames, bool subFolders)
 	{
