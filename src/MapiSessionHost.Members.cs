@@ -18,6 +18,11 @@ internal sealed partial class MapiSessionHost
 
 	private string reportFile = string.Empty;
 
+	/// <summary>
+	/// The output PST of the run, beside the report; set for each source that is merged.
+	/// </summary>
+	private string outputFile = string.Empty;
+
 	#region Session and merge
 
 	/// <summary>
@@ -64,7 +69,7 @@ internal sealed partial class MapiSessionHost
 	{
 		try
 		{
-			string outputFile = Path.ChangeExtension(reportFile, ".pst");
+			outputFile = Path.ChangeExtension(reportFile, ".pst");
 			RDOFolder source = Session.OpenPstStore(file).IPMRootFolder;
 			RDOFolder target = Session.CreatePstStore(outputFile).IPMRootFolder;
 			string rootText = Path.GetFileName(file);
@@ -149,7 +154,7 @@ internal sealed partial class MapiSessionHost
 			{
 				messageClasses.Add(item.MessageClass);
 			}
-			File.AppendAllText(reportFile, CsvRow(currentStore, Path.ChangeExtension(reportFile, ".pst"), folder.Name,
+			File.AppendAllText(reportFile, CsvRow(currentStore, outputFile, folder.Name,
 				item.MessageClass, item.Subject, item.SenderName, item.SenderEmailAddress, item.To, item.Categories,
 				item.Email1Address, item.Email2Address, copied.ToString()) + Environment.NewLine);
 			ProcessedCount++;
