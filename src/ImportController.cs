@@ -277,9 +277,9 @@ public sealed class ImportController
                 }
             }
 
-            // Because fileListflag is reset each pass, the duplicate summary appears only when the
-            // last file examined was a duplicate, even if dupFiles holds earlier ones.
-            if (fileListflag == true)
+            // dupFiles holds every duplicate of the folder, so the summary appears whenever one was
+            // found, not only when the last file examined was a duplicate.
+            if (dupFiles != string.Empty)
             {
                 MessageBox.Show(mainForm, "The following source files are already exist in the list\n" + dupFiles,
                         "PST Merge", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
