@@ -120,9 +120,8 @@ internal sealed partial class MapiSessionHost
 			resumeHandler += new ResumeCallback(OnResume);
 			stopHandler += new StopCallback(OnStop);
 			closeHandler += new CloseCallback(OnClose);
-			// A failure in the constructor or in Logon is caught below and only logged, so a
-			// caller can receive a host whose Session is set but not logged on, and whose
-			// storeTable may still be null.
+			// A failure in the constructor or in Logon is caught below, logged and shown with the
+			// no-session message; the host is kept, so the window still opens.
 			Session = new RDOSessionClass();
 			Session.Logon();
 			// storeTable is created only after Logon succeeds; if Logon throws, it stays null.
@@ -137,8 +136,9 @@ internal sealed partial class MapiSessionHost
 		catch (Exception ex)
 		{
 			// Only the exception message is logged, not the stack trace, and the exception is not
-			// rethrown.
+			// rethrown; the user is told that there is no MAPI session.
 			logger.Error(StringDecoder.Decode(2108189438) + ex.Message);
+			MessageBox.Show(StringDecoder.Decode(2108189364), StringDecoder.Decode(2108188500), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 	}
 
