@@ -88,7 +88,7 @@ public sealed class ImportController
             XmlConfigurator.Configure();
 
             Logger.Debug("Start the execution of PST Merge Plugin...........");
-            sessionHost.gl();
+            sessionHost.LogStart();
         }
     }
 
@@ -116,7 +116,7 @@ public sealed class ImportController
                 //
                 //  File should be a valid .PST file.
                 //
-                listflag = sessionHost.gl(fileName, listflag);
+                listflag = sessionHost.IsInvalidPst(fileName, listflag);
                 // The host returns true when the file is rejected, so false here means the file
                 // passed its check and may be listed.
                 if (listflag == false)
@@ -156,7 +156,7 @@ public sealed class ImportController
             //
             //  File should be a valid .PST file.
             //
-            listflag = sessionHost.gl(fileName, listflag);
+            listflag = sessionHost.IsInvalidPst(fileName, listflag);
             if (listflag == false)
             {
                 ListViewItem pstFileName = new ListViewItem(fileName);
@@ -231,7 +231,7 @@ public sealed class ImportController
                     //
                     //  File should be a valid .PST file.
                     //
-                    fileValidFalg = sessionHost.gl(srcFile.FullName, fileValidFalg);
+                    fileValidFalg = sessionHost.IsInvalidPst(srcFile.FullName, fileValidFalg);
                     if (fileValidFalg == false)
                     {
                         ListViewItem sFileName = new ListViewItem(srcFile.FullName);
@@ -262,7 +262,7 @@ public sealed class ImportController
                          //
                          //  File should be a valid .PST file.
                          //
-                        fileValidFalg = sessionHost.gl(srcFile.FullName, fileValidFalg);
+                        fileValidFalg = sessionHost.IsInvalidPst(srcFile.FullName, fileValidFalg);
                         if (fileValidFalg == false)
                         {
                             ListViewItem sFileName = new ListViewItem(srcFile.FullName);
@@ -447,7 +447,7 @@ public sealed class ImportController
             //
             //  Set the report file path.
             //
-            sessionHost.ka(ReportPath);
+            sessionHost.StartReport(ReportPath);
 
             //
             // Get the Source PST file names from the listbox items.
@@ -483,7 +483,7 @@ public sealed class ImportController
                 //
                 //  Merge the selected PST files as PST file.
                 //
-                sessionHost.gl(nFile, pFlag, enableHideSrc, enableSubFolder);
+                sessionHost.MergePst(nFile, pFlag, enableHideSrc, enableSubFolder);
 
                 //
                 //  Update the Progress bar value.
@@ -1112,7 +1112,7 @@ public sealed class ImportController
             //
             //  Pass the report location to the session host.
             //
-            sessionHost.kc(exelLoc, openReportFlag);
+            sessionHost.SetReport(exelLoc, openReportFlag);
 
             //
             //  Show the form.
@@ -1122,7 +1122,7 @@ public sealed class ImportController
             //
             //  Populate the report details.
             //
-            sessionHost.gl(exelLoc, copiedItemCount, outputName, outputFileFlag);
+            sessionHost.PopulateResults(exelLoc, copiedItemCount, outputName, outputFileFlag);
 
             Application.DoEvents();
         }

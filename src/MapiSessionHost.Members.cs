@@ -28,7 +28,7 @@ internal sealed partial class MapiSessionHost
 	/// <summary>
 	/// Called once logging has been configured; writes the host's line to the log.
 	/// </summary>
-	public void gl()
+	public void LogStart()
 	{
 		logger.Debug("MAPI session host started, interactive: " + IsInteractive);
 	}
@@ -37,7 +37,7 @@ internal sealed partial class MapiSessionHost
 	/// Checks a source file by opening it as a PST store. Returns true when it can't be opened
 	/// (not a PST, missing, unreadable), else the flag it was given.
 	/// </summary>
-	public bool gl(string file, bool rejected)
+	public bool IsInvalidPst(string file, bool rejected)
 	{
 		try
 		{
@@ -54,7 +54,7 @@ internal sealed partial class MapiSessionHost
 	/// <summary>
 	/// Keeps the report path for the run and starts the report file with its header row.
 	/// </summary>
-	public void ka(string reportPath)
+	public void StartReport(string reportPath)
 	{
 		reportFile = reportPath;
 		File.WriteAllText(reportFile, ReportHeader + Environment.NewLine);
@@ -65,7 +65,7 @@ internal sealed partial class MapiSessionHost
 	/// source file, or with hideSource straight under the output's root, where folders of the same
 	/// name are merged. Without subFolders only the top-level folders are copied.
 	/// </summary>
-	public void gl(string file, int position, bool hideSource, bool subFolders)
+	public void MergePst(string file, int position, bool hideSource, bool subFolders)
 	{
 		try
 		{
@@ -180,7 +180,7 @@ internal sealed partial class MapiSessionHost
 	/// <summary>
 	/// Hands the report's location to the host for the results window.
 	/// </summary>
-	public void kc(string report, bool open)
+	public void SetReport(string report, bool open)
 	{
 		reportFile = report;
 	}
@@ -190,7 +190,7 @@ internal sealed partial class MapiSessionHost
 	/// else the rows of the folder whose message class starts with the filter (a trailing * is
 	/// dropped), in the grid that the filter's message class chooses.
 	/// </summary>
-	public void gl(string report, string folder, string filter, bool summary)
+	public void PopulateResults(string report, string folder, string filter, bool summary)
 	{
 		try
 		{
