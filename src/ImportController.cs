@@ -25,7 +25,7 @@ public sealed class ImportController
     /// Passed to the session host at construction and not read again in this class, so changing it
     /// later has no effect on the host.
     /// </summary>
-    private bool g_exeFlag = false;
+    private bool g_isInteractive = false;
     private MainForm mainForm;
     private MapiSessionHost sessionHost;
     private ResultsForm resultsForm;
@@ -56,11 +56,11 @@ public sealed class ImportController
     /// The session host is created here with a back-reference to this controller, so callbacks from
     /// the host can reach the UI helpers below before logging is configured.
     /// </summary>
-    public ImportController(MainForm mainForm, bool exeA)
+    public ImportController(MainForm mainForm, bool interactive)
     {
         this.mainForm = mainForm;
-        this.g_exeFlag = exeA;
-        sessionHost = new MapiSessionHost(this, g_exeFlag);
+        this.g_isInteractive = interactive;
+        sessionHost = new MapiSessionHost(this, g_isInteractive);
     }
 
     /// <summary>
@@ -73,12 +73,12 @@ public sealed class ImportController
     /// <summary>
     /// Used to enable the Log file generation at runtime based on the config file.
     /// </summary>
-    /// <param name="exeA">Used to enable or disable log file generation at runtime.</param>
-    public void ConfigureLogging(bool exeA)
+    /// <param name="enableLog">Used to enable or disable log file generation at runtime.</param>
+    public void ConfigureLogging(bool enableLog)
     {
         // Stored so that log4net is configured and the first debug line written only when the flag
         // is true; with false, nothing is configured here.
-        g_isLogEnable = exeA;
+        g_isLogEnable = enableLog;
 
         if (g_isLogEnable == true)
         {
@@ -99,9 +99,9 @@ public sealed class ImportController
     public void AddFile(string fileName)
     {
         //
-        //  Temp flag to identify the entry is already listed in the listview.
+        //  Temp flag set when the host rejects the file as not a valid .PST file.
         //
-        bool listflag = false;
+        bool invalidFlag = false;
 
         // The empty-list branch skips the duplicate scan because there is nothing to compare
         // against, and it returns before ConfirmButton is enabled; only files added after the
@@ -116,10 +116,10 @@ public sealed class ImportController
                 //
                 //  File should be a valid .PST file.
                 //
-                listflag = sessionHost.IsInvalidPst(fileName, listflag);
+                invalidFlag = sessionHost.IsInvalidPst(fileName, invalidFlag);
                 // The host returns true when the file is rejected, so false here means the file
                 // passed its check and may be listed.
-                if (listflag == false)
+                if (invalidFlag == false)
                 {
                     ListViewItem pstFileName = new ListViewItem(fileName);
                     mainForm.FileListView.Items.Add(pstFileName);
@@ -156,8 +156,8 @@ public sealed class ImportController
             //
             //  File should be a valid .PST file.
             //
-            listflag = sessionHost.IsInvalidPst(fileName, listflag);
-            if (listflag == false)
+            invalidFlag = sessionHost.IsInvalidPst(fileName, invalidFlag);
+            if (invalidFlag == false)
             {
                 ListViewItem pstFileName = new ListViewItem(fileName);
                 mainForm.FileListView.Items.Add(pstFileName);
@@ -192,8 +192,9 @@ public sealed class ImportController
         //  Temp flag to identify the file is already listed in the listview.
         //
         bool fileListflag = false;
-        // Reset for each file in the loop, because the host takes the previous value as an input.
-        bool fileValidFalg = false;
+        // Set when the host rejects the file; reset for each file in the loop, because the host
+        // takes the previous value as an input.
+        bool fileInvalidFlag = false;
         // Accumulates one line per duplicate path so they can all be reported in a single message
         // after the loop.
         string dupFiles = string.Empty;
@@ -222,7 +223,7 @@ public sealed class ImportController
                 // Both flags are reset per file, so after the loop fileListflag reflects only the
                 // last file in the folder.
                 fileListflag = false;
-                fileValidFalg = false;
+                fileInvalidFlag = false;
 
                 // Once the first file has been added, the remaining files in the same folder take
                 // the duplicate-scan branch.
@@ -231,8 +232,8 @@ public sealed class ImportController
                     //
                     //  File should be a valid .PST file.
                     //
-                    fileValidFalg = sessionHost.IsInvalidPst(srcFile.FullName, fileValidFalg);
-                    if (fileValidFalg == false)
+                    fileInvalidFlag = sessionHost.IsInvalidPst(srcFile.FullName, fileInvalidFlag);
+                    if (fileInvalidFlag == false)
                     {
                         ListViewItem sFileName = new ListViewItem(srcFile.FullName);
                         mainForm.FileListView.Items.Add(sFileName);
@@ -262,8 +263,8 @@ public sealed class ImportController
                          //
                          //  File should be a valid .PST file.
                          //
-                        fileValidFalg = sessionHost.IsInvalidPst(srcFile.FullName, fileValidFalg);
-                        if (fileValidFalg == false)
+                        fileInvalidFlag = sessionHost.IsInvalidPst(srcFile.FullName, fileInvalidFlag);
+                        if (fileInvalidFlag == false)
                         {
                             ListViewItem sFileName = new ListViewItem(srcFile.FullName);
                             mainForm.FileListView.Items.Add(sFileName);

@@ -12,8 +12,8 @@ internal sealed class ProcessingCommand : ActionBase
     /// <summary>
     /// Default Constructor
     /// </summary>
-    public ProcessingCommand(ImportController dlgate1)
-        : base(dlgate1)
+    public ProcessingCommand(ImportController owner)
+        : base(owner)
     {
     }
 
