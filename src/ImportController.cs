@@ -385,14 +385,13 @@ public sealed class ImportController
         {
             Application.DoEvents();
 
-            int flagExists = 0;
-            int pFlag = 0;
+            int overallPercent = 0;
+            int filePosition = 0;
             int totalitems = 0;
             float percentageDone = 0;
             // Cleared first, so a failure before the path is rebuilt leaves no report path from an
             // earlier run.
             ReportPath = String.Empty;
-            string nFile = string.Empty;
             string dDateTime = string.Empty;
             bool enableSubFolder = false;
             bool enableHideSrc = false;
@@ -472,9 +471,7 @@ public sealed class ImportController
 
                 // One-based position of the current file; it is passed to the host and drives the
                 // overall percentage.
-                pFlag++;
-
-                nFile = sourceFile.ToString();
+                filePosition++;
 
                 //
                 //  Reset the file progress bar
@@ -484,19 +481,19 @@ public sealed class ImportController
                 //
                 //  Merge the selected PST files as PST file.
                 //
-                sessionHost.MergePst(nFile, pFlag, enableHideSrc, enableSubFolder);
+                sessionHost.MergePst(sourceFile, filePosition, enableHideSrc, enableSubFolder);
 
                 //
                 //  Update the Progress bar value.
                 //
-                percentageDone = ((float)pFlag / (float)totalitems) * 100;
+                percentageDone = ((float)filePosition / totalitems) * 100;
                 // Truncation toward zero, e.g. 1 of 3 gives 33.33 and becomes 33; the last file
                 // always gives 100. totalitems is at least 1 here, because the loop runs only when
                 // names were collected.
-                flagExists = (int)percentageDone;
+                overallPercent = (int)percentageDone;
                 //  Set the Progress Bar value with current watch value.
                 //
-                mainForm.Invoke(new SetProgressDelegate(SetOverallProgress), flagExists);
+                mainForm.Invoke(new SetProgressDelegate(SetOverallProgress), overallPercent);
                 Application.DoEvents();
             }
 
@@ -1068,8 +1065,8 @@ public sealed class ImportController
     /// <summary>
     /// Used to prepare the summary report after the merge process completed.
     /// </summary>>
-    public void OpenResultsWindow(string srcName, string copiedItemCount, 
-                   string extractedItemCount, bool outputFileFlag, string outputName)
+    public void OpenResultsWindow(string srcName, string folderName, 
+                   string extractedItemCount, bool summaryFlag, string filter)
     {
         try
         {
@@ -1084,9 +1081,9 @@ public sealed class ImportController
             exelLoc = ReportPath;
 
             // An exact "IPM." filter is shown as "IPM.*" in the report.
-            if (outputName.Equals("IPM.", StringComparison.OrdinalIgnoreCase))
+            if (filter.Equals("IPM.", StringComparison.OrdinalIgnoreCase))
             {
-                outputName = "IPM.*";
+                filter = "IPM.*";
             }
 
             //
@@ -1123,7 +1120,7 @@ public sealed class ImportController
             //
             //  Populate the report details.
             //
-            sessionHost.PopulateResults(exelLoc, copiedItemCount, outputName, outputFileFlag);
+            sessionHost.PopulateResults(exelLoc, folderName, filter, summaryFlag);
 
             Application.DoEvents();
         }
