@@ -191,7 +191,7 @@ public sealed partial class MainForm : Form
 	}
 
 	/// <summary>
-	/// Add PST...: each file picked in the dialog is added through its own FolderAction.
+	/// Add PST...: each file picked in the dialog is added through its own AddFileAction.
 	/// </summary>
 	private void BrowseButton_Click(object sender, EventArgs e)
 	{
@@ -199,7 +199,7 @@ public sealed partial class MainForm : Form
 		{
 			foreach (string file in FileDialog.FileNames)
 			{
-				new FolderAction(controller, file).Execute();
+				new AddFileAction(controller, file).Execute();
 			}
 		}
 	}
@@ -211,7 +211,7 @@ public sealed partial class MainForm : Form
 	{
 		if (FolderDialog.ShowDialog(this) == DialogResult.OK)
 		{
-			new FileAction(controller, FolderDialog.SelectedPath).Execute();
+			new AddFolderAction(controller, FolderDialog.SelectedPath).Execute();
 		}
 	}
 
@@ -230,7 +230,7 @@ public sealed partial class MainForm : Form
 
 	private void ConfirmButton_Click(object sender, EventArgs e)
 	{
-		new RefreshAction(controller).Execute();
+		new BrowseFolderAction(controller).Execute();
 	}
 
 	/// <summary>

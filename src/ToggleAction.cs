@@ -1,4 +1,4 @@
-internal sealed partial class ToggleAction : ActionBase
+internal sealed class ToggleAction : ActionBase
 {
 	protected bool enabled;
 

@@ -25,9 +25,9 @@ public class JobTests
 	{
 		MainForm form = Ui.Open();
 		string folder = Ui.Sources();
-		new FolderAction(Ui.Controller(form), Path.Combine(folder, "a.pst")).Execute();
+		new AddFileAction(Ui.Controller(form), Path.Combine(folder, "a.pst")).Execute();
 		Assert.False(form.ConfirmButton.Enabled);
-		new FolderAction(Ui.Controller(form), Path.Combine(folder, "b.pst")).Execute();
+		new AddFileAction(Ui.Controller(form), Path.Combine(folder, "b.pst")).Execute();
 		Assert.Equal(new[] { Path.Combine(folder, "a.pst"), Path.Combine(folder, "b.pst") }, form.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text));
 		Assert.True(form.ConfirmButton.Enabled);
 		form.Close();
@@ -42,10 +42,10 @@ public class JobTests
 		File.WriteAllText(text, "not a store\n");
 		List<string> captions = Ui.Answer(delegate
 		{
-			new FolderAction(Ui.Controller(form), text).Execute();
-			new FolderAction(Ui.Controller(form), pst).Execute();
-			new FolderAction(Ui.Controller(form), pst).Execute();
-			new FolderAction(Ui.Controller(form), text).Execute();
+			new AddFileAction(Ui.Controller(form), text).Execute();
+			new AddFileAction(Ui.Controller(form), pst).Execute();
+			new AddFileAction(Ui.Controller(form), pst).Execute();
+			new AddFileAction(Ui.Controller(form), text).Execute();
 		});
 		Assert.Equal(new[] { "PST Merge", "Duplicate Entry", "PST Merge" }, captions);
 		Assert.Single(form.FileListView.Items);
@@ -163,7 +163,7 @@ public class JobTests
 		File.Delete(log);
 		MainForm form = Ui.Open();
 		form.OptionsMenuItem.PerformClick();
-		new FileAction(Ui.Controller(form), Path.Combine(Ui.NewFolder(), "missing")).Execute();
+		new AddFolderAction(Ui.Controller(form), Path.Combine(Ui.NewFolder(), "missing")).Execute();
 		using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 		{
 			string text = reader.ReadToEnd();
