@@ -104,7 +104,7 @@ public sealed class ImportController
         bool invalidFlag = false;
 
         // The empty-list branch skips the duplicate scan because there is nothing to compare
-        // against, and it returns before ConfirmButton is enabled; only files added after the
+        // against, and it returns before DestinationButton is enabled; only files added after the
         // first one reach that step.
         try
         {
@@ -129,7 +129,7 @@ public sealed class ImportController
                     MessageBox.Show(mainForm, "Select file is not a valid .pst file\n" + fileName,
                             "PST Merge", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // Returning here leaves ConfirmButton in its previous state even when the first
+                // Returning here leaves DestinationButton in its previous state even when the first
                 // file was added.
                 return;
             }
@@ -172,7 +172,7 @@ public sealed class ImportController
             // earlier entry remains.
             if (mainForm.FileListView.Items.Count > 0)
             {
-                mainForm.ConfirmButton.Enabled = true;
+                mainForm.DestinationButton.Enabled = true;
             }
 
         }
@@ -288,7 +288,7 @@ public sealed class ImportController
 
             if (mainForm.FileListView.Items.Count > 0)
             {
-                mainForm.ConfirmButton.Enabled = true;
+                mainForm.DestinationButton.Enabled = true;
             }
 
         }
@@ -336,10 +336,10 @@ public sealed class ImportController
             //
             if (mainForm.FileListView.Items.Count == 0)
             {
-                // Both Start and Confirm are disabled once the list is empty, so processing cannot
-                // start with no files.
-                mainForm.StartButton.Enabled = false;
-                mainForm.ConfirmButton.Enabled = false;
+                // Both Remove and Destination... are disabled once the list is empty, so processing
+                // cannot start with no files.
+                mainForm.RemoveButton.Enabled = false;
+                mainForm.DestinationButton.Enabled = false;
             }
         }
         catch (Exception ex)
@@ -360,11 +360,11 @@ public sealed class ImportController
             mainForm.FolderDialog.ShowDialog();
             SelectedFolder = mainForm.FolderDialog.SelectedPath;
             mainForm.PathTextBox.Text = SelectedFolder;
-            // CancelButton is enabled only when a path is present; it is not disabled again for an
+            // MergeButton is enabled only when a path is present; it is not disabled again for an
             // empty path.
             if (mainForm.PathTextBox.Text != String.Empty)
             {
-                mainForm.CancelButton.Enabled = true;
+                mainForm.MergeButton.Enabled = true;
             }
 
         }

@@ -9,17 +9,17 @@ public sealed partial class MainForm
 	{
 		this.MainMenu = new System.Windows.Forms.MenuStrip();
 		this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
-		this.OpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.AddFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.ToolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.OptionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.WriteLogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.FileListView = new System.Windows.Forms.ListView();
 		this.NameColumn = new System.Windows.Forms.ColumnHeader();
-		this.BrowseButton = new System.Windows.Forms.Button();
-		this.StartButton = new System.Windows.Forms.Button();
+		this.AddPstButton = new System.Windows.Forms.Button();
+		this.RemoveButton = new System.Windows.Forms.Button();
 		this.PathLabel = new System.Windows.Forms.Label();
 		this.PathTextBox = new System.Windows.Forms.TextBox();
-		this.ConfirmButton = new System.Windows.Forms.Button();
-		this.CancelButton = new System.Windows.Forms.Button();
+		this.DestinationButton = new System.Windows.Forms.Button();
+		this.MergeButton = new System.Windows.Forms.Button();
 		this.ModeGroup = new System.Windows.Forms.GroupBox();
 		this.ModeSingleRadio = new System.Windows.Forms.RadioButton();
 		this.ModeMultiRadio = new System.Windows.Forms.RadioButton();
@@ -60,29 +60,29 @@ public sealed partial class MainForm
 		// FileMenu
 		// 
 		this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.OpenMenuItem});
+			this.AddFolderMenuItem});
 		this.FileMenu.Name = "FileMenu";
 		this.FileMenu.Text = "&File";
 		// 
-		// OpenMenuItem
+		// AddFolderMenuItem
 		// 
-		this.OpenMenuItem.Name = "OpenMenuItem";
-		this.OpenMenuItem.Text = "Add &folder...";
-		this.OpenMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
+		this.AddFolderMenuItem.Name = "AddFolderMenuItem";
+		this.AddFolderMenuItem.Text = "Add &folder...";
+		this.AddFolderMenuItem.Click += new System.EventHandler(this.AddFolderMenuItem_Click);
 		// 
 		// ToolsMenuItem
 		// 
 		this.ToolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.OptionsMenuItem});
+			this.WriteLogMenuItem});
 		this.ToolsMenuItem.Name = "ToolsMenuItem";
 		this.ToolsMenuItem.Text = "&Tools";
 		// 
-		// OptionsMenuItem
+		// WriteLogMenuItem
 		// 
-		this.OptionsMenuItem.CheckOnClick = true;
-		this.OptionsMenuItem.Name = "OptionsMenuItem";
-		this.OptionsMenuItem.Text = "Write log file";
-		this.OptionsMenuItem.Click += new System.EventHandler(this.OptionsMenuItem_Click);
+		this.WriteLogMenuItem.CheckOnClick = true;
+		this.WriteLogMenuItem.Name = "WriteLogMenuItem";
+		this.WriteLogMenuItem.Text = "Write log file";
+		this.WriteLogMenuItem.Click += new System.EventHandler(this.WriteLogMenuItem_Click);
 		// 
 		// FileListView
 		// 
@@ -103,26 +103,26 @@ public sealed partial class MainForm
 		this.NameColumn.Text = "Source PST files";
 		this.NameColumn.Width = 380;
 		// 
-		// BrowseButton
+		// AddPstButton
 		// 
-		this.BrowseButton.Location = new System.Drawing.Point(420, 32);
-		this.BrowseButton.Name = "BrowseButton";
-		this.BrowseButton.Size = new System.Drawing.Size(100, 23);
-		this.BrowseButton.TabIndex = 2;
-		this.BrowseButton.Text = "Add PST...";
-		this.BrowseButton.UseVisualStyleBackColor = true;
-		this.BrowseButton.Click += new System.EventHandler(this.BrowseButton_Click);
+		this.AddPstButton.Location = new System.Drawing.Point(420, 32);
+		this.AddPstButton.Name = "AddPstButton";
+		this.AddPstButton.Size = new System.Drawing.Size(100, 23);
+		this.AddPstButton.TabIndex = 2;
+		this.AddPstButton.Text = "Add PST...";
+		this.AddPstButton.UseVisualStyleBackColor = true;
+		this.AddPstButton.Click += new System.EventHandler(this.AddPstButton_Click);
 		// 
-		// StartButton
+		// RemoveButton
 		// 
-		this.StartButton.Enabled = false;
-		this.StartButton.Location = new System.Drawing.Point(420, 61);
-		this.StartButton.Name = "StartButton";
-		this.StartButton.Size = new System.Drawing.Size(100, 23);
-		this.StartButton.TabIndex = 3;
-		this.StartButton.Text = "Remove";
-		this.StartButton.UseVisualStyleBackColor = true;
-		this.StartButton.Click += new System.EventHandler(this.StartButton_Click);
+		this.RemoveButton.Enabled = false;
+		this.RemoveButton.Location = new System.Drawing.Point(420, 61);
+		this.RemoveButton.Name = "RemoveButton";
+		this.RemoveButton.Size = new System.Drawing.Size(100, 23);
+		this.RemoveButton.TabIndex = 3;
+		this.RemoveButton.Text = "Remove";
+		this.RemoveButton.UseVisualStyleBackColor = true;
+		this.RemoveButton.Click += new System.EventHandler(this.RemoveButton_Click);
 		// 
 		// PathLabel
 		// 
@@ -141,27 +141,27 @@ public sealed partial class MainForm
 		this.PathTextBox.Size = new System.Drawing.Size(400, 20);
 		this.PathTextBox.TabIndex = 5;
 		// 
-		// ConfirmButton
+		// DestinationButton
 		// 
-		this.ConfirmButton.Enabled = false;
-		this.ConfirmButton.Location = new System.Drawing.Point(420, 206);
-		this.ConfirmButton.Name = "ConfirmButton";
-		this.ConfirmButton.Size = new System.Drawing.Size(100, 23);
-		this.ConfirmButton.TabIndex = 6;
-		this.ConfirmButton.Text = "Destination...";
-		this.ConfirmButton.UseVisualStyleBackColor = true;
-		this.ConfirmButton.Click += new System.EventHandler(this.ConfirmButton_Click);
+		this.DestinationButton.Enabled = false;
+		this.DestinationButton.Location = new System.Drawing.Point(420, 206);
+		this.DestinationButton.Name = "DestinationButton";
+		this.DestinationButton.Size = new System.Drawing.Size(100, 23);
+		this.DestinationButton.TabIndex = 6;
+		this.DestinationButton.Text = "Destination...";
+		this.DestinationButton.UseVisualStyleBackColor = true;
+		this.DestinationButton.Click += new System.EventHandler(this.DestinationButton_Click);
 		// 
-		// CancelButton
+		// MergeButton
 		// 
-		this.CancelButton.Enabled = false;
-		this.CancelButton.Location = new System.Drawing.Point(420, 242);
-		this.CancelButton.Name = "CancelButton";
-		this.CancelButton.Size = new System.Drawing.Size(100, 23);
-		this.CancelButton.TabIndex = 7;
-		this.CancelButton.Text = "Merge";
-		this.CancelButton.UseVisualStyleBackColor = true;
-		this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
+		this.MergeButton.Enabled = false;
+		this.MergeButton.Location = new System.Drawing.Point(420, 242);
+		this.MergeButton.Name = "MergeButton";
+		this.MergeButton.Size = new System.Drawing.Size(100, 23);
+		this.MergeButton.TabIndex = 7;
+		this.MergeButton.Text = "Merge";
+		this.MergeButton.UseVisualStyleBackColor = true;
+		this.MergeButton.Click += new System.EventHandler(this.MergeButton_Click);
 		// 
 		// ModeGroup
 		// 
@@ -369,12 +369,12 @@ public sealed partial class MainForm
 		this.Controls.Add(this.CountLabel);
 		this.Controls.Add(this.DetailsGroup);
 		this.Controls.Add(this.ModeGroup);
-		this.Controls.Add(this.CancelButton);
-		this.Controls.Add(this.ConfirmButton);
+		this.Controls.Add(this.MergeButton);
+		this.Controls.Add(this.DestinationButton);
 		this.Controls.Add(this.PathTextBox);
 		this.Controls.Add(this.PathLabel);
-		this.Controls.Add(this.StartButton);
-		this.Controls.Add(this.BrowseButton);
+		this.Controls.Add(this.RemoveButton);
+		this.Controls.Add(this.AddPstButton);
 		this.Controls.Add(this.FileListView);
 		this.Controls.Add(this.MainMenu);
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

@@ -41,9 +41,9 @@ public sealed partial class MainForm : Form
 
 	public ColumnHeader NameColumn;
 
-	public Button BrowseButton;
+	public Button AddPstButton;
 
-	public Button StartButton;
+	public Button RemoveButton;
 
 	public OpenFileDialog FileDialog;
 
@@ -61,9 +61,9 @@ public sealed partial class MainForm : Form
 
 	public TextBox PathTextBox;
 
-	public Button ConfirmButton;
+	public Button DestinationButton;
 
-	public Button CancelButton;
+	public Button MergeButton;
 
 	public ProgressBar ScanProgress;
 
@@ -115,7 +115,7 @@ public sealed partial class MainForm : Form
 
 	public Label LicenseLabel;
 
-	public ToolStripMenuItem OpenMenuItem;
+	public ToolStripMenuItem AddFolderMenuItem;
 
 	public ToolStripMenuItem SaveMenuItem;
 
@@ -143,7 +143,7 @@ public sealed partial class MainForm : Form
 
 	public ToolStripMenuItem ToolsMenuItem;
 
-	public ToolStripMenuItem OptionsMenuItem;
+	public ToolStripMenuItem WriteLogMenuItem;
 
 	public ToolStripMenuItem AboutMenuItem;
 
@@ -193,7 +193,7 @@ public sealed partial class MainForm : Form
 	/// <summary>
 	/// Add PST...: each file picked in the dialog is added through its own AddFileAction.
 	/// </summary>
-	private void BrowseButton_Click(object sender, EventArgs e)
+	private void AddPstButton_Click(object sender, EventArgs e)
 	{
 		if (FileDialog.ShowDialog(this) == DialogResult.OK)
 		{
@@ -207,7 +207,7 @@ public sealed partial class MainForm : Form
 	/// <summary>
 	/// File > Add folder...: adds the PST files of the folder picked.
 	/// </summary>
-	private void OpenMenuItem_Click(object sender, EventArgs e)
+	private void AddFolderMenuItem_Click(object sender, EventArgs e)
 	{
 		if (FolderDialog.ShowDialog(this) == DialogResult.OK)
 		{
@@ -220,15 +220,15 @@ public sealed partial class MainForm : Form
 	/// </summary>
 	private void FileListView_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		StartButton.Enabled = FileListView.SelectedItems.Count > 0;
+		RemoveButton.Enabled = FileListView.SelectedItems.Count > 0;
 	}
 
-	private void StartButton_Click(object sender, EventArgs e)
+	private void RemoveButton_Click(object sender, EventArgs e)
 	{
 		controller.RemoveSelectedItems();
 	}
 
-	private void ConfirmButton_Click(object sender, EventArgs e)
+	private void DestinationButton_Click(object sender, EventArgs e)
 	{
 		new BrowseFolderAction(controller).Execute();
 	}
@@ -236,15 +236,15 @@ public sealed partial class MainForm : Form
 	/// <summary>
 	/// Merge: the run goes on the worker thread, which reaches the controls through Invoke.
 	/// </summary>
-	private void CancelButton_Click(object sender, EventArgs e)
+	private void MergeButton_Click(object sender, EventArgs e)
 	{
 		workerThread = new Thread(new ThreadStart(new ProcessingCommand(controller).Execute));
 		workerThread.Start();
 	}
 
-	private void OptionsMenuItem_Click(object sender, EventArgs e)
+	private void WriteLogMenuItem_Click(object sender, EventArgs e)
 	{
-		new ToggleAction(controller, OptionsMenuItem.Checked).Execute();
+		new ToggleAction(controller, WriteLogMenuItem.Checked).Execute();
 	}
 
 	/// <summary>

@@ -15,8 +15,8 @@ public class JobTests
 	public void Start_OpensTheMainWindowWithOnlyAddEnabled()
 	{
 		MainForm form = Ui.Open();
-		Assert.True(form.Visible && form.BrowseButton.Enabled && form.ModeGroup.Visible);
-		Assert.False(form.StartButton.Enabled || form.ConfirmButton.Enabled || form.CancelButton.Enabled || form.DetailsGroup.Visible);
+		Assert.True(form.Visible && form.AddPstButton.Enabled && form.ModeGroup.Visible);
+		Assert.False(form.RemoveButton.Enabled || form.DestinationButton.Enabled || form.MergeButton.Enabled || form.DetailsGroup.Visible);
 		form.Close();
 	}
 
@@ -26,10 +26,10 @@ public class JobTests
 		MainForm form = Ui.Open();
 		string folder = Ui.Sources();
 		new AddFileAction(Ui.Controller(form), Path.Combine(folder, "a.pst")).Execute();
-		Assert.False(form.ConfirmButton.Enabled);
+		Assert.False(form.DestinationButton.Enabled);
 		new AddFileAction(Ui.Controller(form), Path.Combine(folder, "b.pst")).Execute();
 		Assert.Equal(new[] { Path.Combine(folder, "a.pst"), Path.Combine(folder, "b.pst") }, form.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text));
-		Assert.True(form.ConfirmButton.Enabled);
+		Assert.True(form.DestinationButton.Enabled);
 		form.Close();
 	}
 
@@ -57,9 +57,9 @@ public class JobTests
 	{
 		MainForm form = Ui.Listed();
 		Assert.Equal(2, form.FileListView.Items.Count);
-		Assert.True(form.ConfirmButton.Enabled);
+		Assert.True(form.DestinationButton.Enabled);
 		form.FolderDialog.SelectedPath = Ui.NewFolder();
-		Assert.Contains("PST Merge", Ui.Answer(() => form.OpenMenuItem.PerformClick()));
+		Assert.Contains("PST Merge", Ui.Answer(() => form.AddFolderMenuItem.PerformClick()));
 		Assert.Equal(2, form.FileListView.Items.Count);
 		form.Close();
 	}
@@ -69,13 +69,13 @@ public class JobTests
 	{
 		MainForm form = Ui.Listed();
 		form.FileListView.Items[0].Selected = true;
-		form.StartButton.PerformClick();
+		form.RemoveButton.PerformClick();
 		Assert.Equal("b.pst", Path.GetFileName(form.FileListView.Items.Cast<ListViewItem>().Single().Text));
-		Assert.True(form.ConfirmButton.Enabled);
+		Assert.True(form.DestinationButton.Enabled);
 		form.FileListView.Items[0].Selected = true;
-		form.StartButton.PerformClick();
+		form.RemoveButton.PerformClick();
 		Assert.Empty(form.FileListView.Items);
-		Assert.False(form.StartButton.Enabled || form.ConfirmButton.Enabled);
+		Assert.False(form.RemoveButton.Enabled || form.DestinationButton.Enabled);
 		form.Close();
 	}
 
@@ -85,9 +85,9 @@ public class JobTests
 		MainForm form = Ui.Listed();
 		string destination = Ui.NewFolder();
 		form.FolderDialog.SelectedPath = destination;
-		Ui.Answer(() => form.ConfirmButton.PerformClick());
+		Ui.Answer(() => form.DestinationButton.PerformClick());
 		Assert.Equal(destination, form.PathTextBox.Text);
-		Assert.True(form.CancelButton.Enabled);
+		Assert.True(form.MergeButton.Enabled);
 		form.Close();
 	}
 
@@ -162,7 +162,7 @@ public class JobTests
 		string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Merge.log");
 		File.Delete(log);
 		MainForm form = Ui.Open();
-		form.OptionsMenuItem.PerformClick();
+		form.WriteLogMenuItem.PerformClick();
 		new AddFolderAction(Ui.Controller(form), Path.Combine(Ui.NewFolder(), "missing")).Execute();
 		using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 		{

@@ -110,7 +110,7 @@ internal static class Ui
 	{
 		MainForm form = Open();
 		form.FolderDialog.SelectedPath = Sources();
-		Answer(() => form.OpenMenuItem.PerformClick());
+		Answer(() => form.AddFolderMenuItem.PerformClick());
 		return form;
 	}
 
@@ -122,12 +122,12 @@ internal static class Ui
 	{
 		MainForm form = Listed();
 		form.FolderDialog.SelectedPath = NewFolder();
-		Answer(() => form.ConfirmButton.PerformClick());
+		Answer(() => form.DestinationButton.PerformClick());
 		form.ModeMultiRadio.Checked = mergeSameNames;
 		form.RecursiveCheck.Checked = subFolders;
 		Answer(delegate
 		{
-			form.CancelButton.PerformClick();
+			form.MergeButton.PerformClick();
 			WaitFor(() => form.DetailsGroup.Visible);
 		});
 		return form;
