@@ -1259,12 +1259,12 @@ public sealed class ImportController
 
     #endregion
 
-    #region DATA_GRID_CALENDAR
+    #region DATA_GRID_CONTACT
 
     /// <summary>
     /// Used to update the colum headers and properties of the data grid control.
     /// </summary>
-    public void ConfigureDetailGrid()
+    public void ConfigureContactGrid()
     {
         Application.DoEvents();
 
@@ -1285,7 +1285,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the records in the data grid control.
     /// </summary>
-    public void AddDetailRow(string c1, string c2, string c3, string c4, int rows)
+    public void AddContactRow(string c1, string c2, string c3, string c4, int rows)
     {
         int rowcounter = rows + 1;
 
@@ -1310,12 +1310,12 @@ public sealed class ImportController
 
     #endregion
 
-    #region DATA_GRID_CONTACT
+    #region DATA_GRID_DISTLIST
 
     /// <summary>
     /// Used to update the colum headers and properties of the data grid control.
     /// </summary>
-    public void ConfigureCountGrid()
+    public void ConfigureDistListGrid()
     {
         Application.DoEvents();
 
@@ -1323,7 +1323,7 @@ public sealed class ImportController
         // The vreate of the columns and assign the explicit widths
         // and sizing properties
         resultsForm.ResultsGrid.Columns.Clear();
-        // This grid has three columns; AddCountRow writes only cells 1 and 2.
+        // This grid has three columns; AddDistListRow writes only cells 1 and 2.
         resultsForm.ResultsGrid.Columns.Add("Contact_Folder", "Folder Name");
         resultsForm.ResultsGrid.Columns.Add("Psf_ContactGalLegacyDN", "Exchange DN");
         resultsForm.ResultsGrid.Columns.Add("Psf_ContactEmail1EmailAddress", "Primary Email Address");
@@ -1335,7 +1335,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the records in the data grid control.
     /// </summary>
-    public void AddCountRow(string c1, string c2, string c3, int rows)
+    public void AddDistListRow(string c1, string c2, string c3, int rows)
     {
         int rowcounter = rows + 1;
 
@@ -1364,7 +1364,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the colum headers and properties of the data grid control.
     /// </summary>
-    public void ConfigureErrorGrid()
+    public void ConfigureMailGrid()
     {
         Application.DoEvents();
 
@@ -1385,7 +1385,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the records in the data grid control.
     /// </summary>
-    public void AddResultRow(string c1, string c2, string c3, string c4, int rows)
+    public void AddMailRow(string c1, string c2, string c3, string c4, int rows)
     {
         int rowcounter = rows + 1;
 
@@ -1415,7 +1415,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the colum headers and properties of the data grid control.
     /// </summary>
-    public void ConfigurePairGrid()
+    public void ConfigureJournalGrid()
     {
         Application.DoEvents();
 
@@ -1423,7 +1423,7 @@ public sealed class ImportController
         // The vreate of the columns and assign the explicit widths
         // and sizing properties
         resultsForm.ResultsGrid.Columns.Clear();
-        // A two-column grid, paired with AddPairRow.
+        // A two-column grid, paired with AddJournalRow.
         resultsForm.ResultsGrid.Columns.Add("Contact_Folder", "Folder Name");
         resultsForm.ResultsGrid.Columns.Add("Psf_Journal_Subject", "Journal Subject");
         resultsForm.ResultsGrid.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
@@ -1433,7 +1433,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the records in the data grid control.
     /// </summary>
-    public void AddPairRow(string c1, string c2, int rows)
+    public void AddJournalRow(string c1, string c2, int rows)
     {
         int rowcounter = rows + 1;
 
@@ -1461,7 +1461,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the colum headers and properties of the data grid control.
     /// </summary>
-    public void ConfigureFullGrid()
+    public void ConfigureHeaderGrid()
     {
         Application.DoEvents();
 
@@ -1469,7 +1469,7 @@ public sealed class ImportController
         // The vreate of the columns and assign the explicit widths
         // and sizing properties
         resultsForm.ResultsGrid.Columns.Clear();
-        // Five columns; AddFullRow is the only row writer that sets index 4.
+        // Five columns; AddHeaderRow is the only row writer that sets index 4.
         resultsForm.ResultsGrid.Columns.Add("Contact_Folder", "Folder Name");
         resultsForm.ResultsGrid.Columns.Add("Psf_Sender_Legacy_DN", "Sender");
         resultsForm.ResultsGrid.Columns.Add("Psf_Sender_Email_Addr", "Sender Email Address");
@@ -1485,7 +1485,7 @@ public sealed class ImportController
     /// <summary>
     /// Used to update the records in the data grid control.
     /// </summary>
-    public void AddFullRow(string c1, string c2, string c3, string c4, string c5, int rows)
+    public void AddHeaderRow(string c1, string c2, string c3, string c4, string c5, int rows)
     {
         int rowcounter = rows + 1;
 

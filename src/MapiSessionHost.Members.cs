@@ -87,13 +87,13 @@ internal sealed partial class MapiSessionHost
 				ItemCount += CountItems(folder);
 			}
 
-			fileSavedHandler(rootText, true, new ArrayList(), 0, string.Empty);
+			treeNodeHandler(rootText, true, new ArrayList(), 0, string.Empty);
 			foreach (RDOFolder folder in source.Folders)
 			{
 				MergeFolder(folder, target, rootText);
 			}
 
-			logMessageHandler(position, file, outputFile);
+			statusHandler(position, file, outputFile);
 			controller.ShowInfoPanelAsync();
 		}
 		catch (Exception ex)
@@ -159,10 +159,10 @@ internal sealed partial class MapiSessionHost
 				item.Email1Address, item.Email2Address, copied.ToString()) + Environment.NewLine);
 			ProcessedCount++;
 			stepHandler(ProcessedCount * 100 / ItemCount);
-			retryHandler(ProcessedCount);
+			itemCountHandler(ProcessedCount);
 		}
 
-		fileSavedHandler(folder.Name, false, messageClasses, folder.Items.Count, holder);
+		treeNodeHandler(folder.Name, false, messageClasses, folder.Items.Count, holder);
 		if (IsRecursive)
 		{
 			foreach (RDOFolder child in folder.Folders)
@@ -170,7 +170,7 @@ internal sealed partial class MapiSessionHost
 				MergeFolder(child, copy, folder.Name);
 			}
 		}
-		bytesHandler(folder.Items.Count, folder.Name);
+		folderCountHandler(folder.Items.Count, folder.Name);
 	}
 
 	#endregion
@@ -204,7 +204,7 @@ internal sealed partial class MapiSessionHost
 
 			if (summary)
 			{
-				completeHandler();
+				summaryGridHandler();
 				ArrayList sources = new ArrayList();
 				foreach (string[] fields in rows)
 				{
@@ -230,7 +230,7 @@ internal sealed partial class MapiSessionHost
 							}
 						}
 					}
-					itemFoundHandler(source, copied.ToString(), extracted.ToString(), output, row++);
+					summaryRowHandler(source, copied.ToString(), extracted.ToString(), output, row++);
 				}
 				return;
 			}
@@ -239,12 +239,12 @@ internal sealed partial class MapiSessionHost
 			int grid = Array.FindIndex(GridClasses, c => prefix.StartsWith(c, StringComparison.OrdinalIgnoreCase));
 			switch (grid)
 			{
-				case 0: cancelHandler(); break;
-				case 1: pauseHandler(); break;
-				case 2: resumeHandler(); break;
+				case 0: contactGridHandler(); break;
+				case 1: distListGridHandler(); break;
+				case 2: mailGridHandler(); break;
 				case 3:
-				case 4: stopHandler(); break;
-				default: closeHandler(); break;
+				case 4: journalGridHandler(); break;
+				default: headerGridHandler(); break;
 			}
 
 			foreach (string[] f in rows)
@@ -253,12 +253,12 @@ internal sealed partial class MapiSessionHost
 				{
 					switch (grid)
 					{
-						case 0: folderFoundHandler(f[2], f[6], f[9], f[10], row++); break;
-						case 1: progressHandler(f[2], f[6], f[9], row++); break;
-						case 2: mailHandler(f[2], f[4], f[5], f[6], row++); break;
+						case 0: contactRowHandler(f[2], f[6], f[9], f[10], row++); break;
+						case 1: distListRowHandler(f[2], f[6], f[9], row++); break;
+						case 2: mailRowHandler(f[2], f[4], f[5], f[6], row++); break;
 						case 3:
-						case 4: errorHandler(f[2], f[4], row++); break;
-						default: attachmentHandler(f[2], f[5], f[6], f[7], f[8], row++); break;
+						case 4: journalRowHandler(f[2], f[4], row++); break;
+						default: headerRowHandler(f[2], f[5], f[6], f[7], f[8], row++); break;
 					}
 				}
 			}
@@ -318,9 +318,9 @@ internal sealed partial class MapiSessionHost
 
 	#region Callback handlers: each forwards to ImportController
 
-	private void OnNotify(int count, string caption, string detail)
+	private void OnNotify(int position, string source, string output)
 	{
-		controller.UpdateStatus(count, caption, detail);
+		controller.UpdateStatus(position, source, output);
 	}
 
 	private void OnNotify(int step)
@@ -328,19 +328,19 @@ internal sealed partial class MapiSessionHost
 		controller.SetFileProgressAsync(step);
 	}
 
-	private void OnNotify(string fileName, bool success, ArrayList items, long size, string message)
+	private void OnNotify(string folder, bool isRoot, ArrayList messageClasses, long itemCount, string holder)
 	{
-		controller.AddNodeToTree(fileName, success, items, size, message);
+		controller.AddNodeToTree(folder, isRoot, messageClasses, itemCount, holder);
 	}
 
-	private void OnNotify(long bytes, string folder)
+	private void OnNotify(long count, string folder)
 	{
-		controller.UpdateNodeCount(bytes, folder);
+		controller.UpdateNodeCount(count, folder);
 	}
 
-	private void OnItemNotify(int attempt)
+	private void OnItemNotify(int count)
 	{
-		controller.SetCounterTextAsync(attempt);
+		controller.SetCounterTextAsync(count);
 	}
 
 	private void OnNotify(string first, string second, string third, string fourth, int value)
@@ -350,57 +350,57 @@ internal sealed partial class MapiSessionHost
 
 	private void OnItemNotify(string first, string second, string third, string fourth, int value)
 	{
-		controller.AddDetailRow(first, second, third, fourth, value);
+		controller.AddContactRow(first, second, third, fourth, value);
 	}
 
 	private void OnNotify(string first, string second, string third, int value)
 	{
-		controller.AddCountRow(first, second, third, value);
+		controller.AddDistListRow(first, second, third, value);
 	}
 
 	private void OnMailNotify(string first, string second, string third, string fourth, int value)
 	{
-		controller.AddResultRow(first, second, third, fourth, value);
+		controller.AddMailRow(first, second, third, fourth, value);
 	}
 
 	private void OnNotify(string first, string second, int value)
 	{
-		controller.AddPairRow(first, second, value);
+		controller.AddJournalRow(first, second, value);
 	}
 
 	private void OnNotify(string first, string second, string third, string fourth, string fifth, int value)
 	{
-		controller.AddFullRow(first, second, third, fourth, fifth, value);
+		controller.AddHeaderRow(first, second, third, fourth, fifth, value);
 	}
 
-	private void OnComplete()
+	private void OnSummaryGrid()
 	{
 		controller.ConfigureSummaryGrid();
 	}
 
-	private void OnCancel()
+	private void OnContactGrid()
 	{
-		controller.ConfigureDetailGrid();
+		controller.ConfigureContactGrid();
 	}
 
-	private void OnPause()
+	private void OnDistListGrid()
 	{
-		controller.ConfigureCountGrid();
+		controller.ConfigureDistListGrid();
 	}
 
-	private void OnResume()
+	private void OnMailGrid()
 	{
-		controller.ConfigureErrorGrid();
+		controller.ConfigureMailGrid();
 	}
 
-	private void OnStop()
+	private void OnJournalGrid()
 	{
-		controller.ConfigurePairGrid();
+		controller.ConfigureJournalGrid();
 	}
 
-	private void OnClose()
+	private void OnHeaderGrid()
 	{
-		controller.ConfigureFullGrid();
+		controller.ConfigureHeaderGrid();
 	}
 
 	#endregion

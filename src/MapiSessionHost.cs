@@ -57,39 +57,39 @@ internal sealed partial class MapiSessionHost
 
 	public int SkippedCount;
 
-	private ItemFoundCallback itemFoundHandler;
+	private SummaryRowCallback summaryRowHandler;
 
-	private FolderFoundCallback folderFoundHandler;
+	private ContactRowCallback contactRowHandler;
 
-	private ProgressCallback progressHandler;
+	private DistListRowCallback distListRowHandler;
 
-	private MailCallback mailHandler;
+	private MailRowCallback mailRowHandler;
 
-	private ErrorCallback errorHandler;
+	private JournalRowCallback journalRowHandler;
 
-	private AttachmentCallback attachmentHandler;
+	private HeaderRowCallback headerRowHandler;
 
-	private CompleteCallback completeHandler;
+	private SummaryGridCallback summaryGridHandler;
 
-	private CancelCallback cancelHandler;
+	private ContactGridCallback contactGridHandler;
 
-	private PauseCallback pauseHandler;
+	private DistListGridCallback distListGridHandler;
 
-	private ResumeCallback resumeHandler;
+	private MailGridCallback mailGridHandler;
 
-	private StopCallback stopHandler;
+	private JournalGridCallback journalGridHandler;
 
-	private CloseCallback closeHandler;
+	private HeaderGridCallback headerGridHandler;
 
-	private LogMessageCallback logMessageHandler;
+	private StatusCallback statusHandler;
 
 	private StepCallback stepHandler;
 
-	private FileSavedCallback fileSavedHandler;
+	private TreeNodeCallback treeNodeHandler;
 
-	private BytesCallback bytesHandler;
+	private FolderCountCallback folderCountHandler;
 
-	private RetryCallback retryHandler;
+	private ItemCountCallback itemCountHandler;
 
 	private ILog logger = LogManager.GetLogger(StringDecoder.Decode(2108189532));
 
@@ -103,23 +103,23 @@ internal sealed partial class MapiSessionHost
 		{
 			controller = owner;
 			IsInteractive = interactive;
-			logMessageHandler += new LogMessageCallback(OnNotify);
+			statusHandler += new StatusCallback(OnNotify);
 			stepHandler += new StepCallback(OnNotify);
-			fileSavedHandler += new FileSavedCallback(OnNotify);
-			bytesHandler += new BytesCallback(OnNotify);
-			retryHandler += new RetryCallback(OnItemNotify);
-			itemFoundHandler += new ItemFoundCallback(OnNotify);
-			folderFoundHandler += new FolderFoundCallback(OnItemNotify);
-			progressHandler += new ProgressCallback(OnNotify);
-			mailHandler += new MailCallback(OnMailNotify);
-			errorHandler += new ErrorCallback(OnNotify);
-			attachmentHandler += new AttachmentCallback(OnNotify);
-			completeHandler += new CompleteCallback(OnComplete);
-			cancelHandler += new CancelCallback(OnCancel);
-			pauseHandler += new PauseCallback(OnPause);
-			resumeHandler += new ResumeCallback(OnResume);
-			stopHandler += new StopCallback(OnStop);
-			closeHandler += new CloseCallback(OnClose);
+			treeNodeHandler += new TreeNodeCallback(OnNotify);
+			folderCountHandler += new FolderCountCallback(OnNotify);
+			itemCountHandler += new ItemCountCallback(OnItemNotify);
+			summaryRowHandler += new SummaryRowCallback(OnNotify);
+			contactRowHandler += new ContactRowCallback(OnItemNotify);
+			distListRowHandler += new DistListRowCallback(OnNotify);
+			mailRowHandler += new MailRowCallback(OnMailNotify);
+			journalRowHandler += new JournalRowCallback(OnNotify);
+			headerRowHandler += new HeaderRowCallback(OnNotify);
+			summaryGridHandler += new SummaryGridCallback(OnSummaryGrid);
+			contactGridHandler += new ContactGridCallback(OnContactGrid);
+			distListGridHandler += new DistListGridCallback(OnDistListGrid);
+			mailGridHandler += new MailGridCallback(OnMailGrid);
+			journalGridHandler += new JournalGridCallback(OnJournalGrid);
+			headerGridHandler += new HeaderGridCallback(OnHeaderGrid);
 			// A failure in the constructor or in Logon is caught below, logged and shown with the
 			// no-session message; the host is kept, so the window still opens.
 			Session = new RDOSessionClass();
@@ -142,44 +142,44 @@ internal sealed partial class MapiSessionHost
 		}
 	}
 
-	public delegate void LogMessageCallback(int count, string caption, string detail);
+	public delegate void StatusCallback(int position, string source, string output);
 
 	public delegate void StepCallback(int step);
 
 	/// <summary>
-	/// Reports the outcome for one saved file: success flag, the items involved, the size in bytes
-	/// and a message.
+	/// Adds a node to the folder tree: a source's root, or a folder with its message classes, its
+	/// item count and the name of the node that holds it.
 	/// </summary>
-	public delegate void FileSavedCallback(string fileName, bool success, ArrayList items, long size, string message);
+	public delegate void TreeNodeCallback(string folder, bool isRoot, ArrayList messageClasses, long itemCount, string holder);
 
-	public delegate void RetryCallback(int attempt);
+	public delegate void ItemCountCallback(int count);
 
 	/// <summary>
-	/// Byte counts are passed as long so large archives do not overflow an int.
+	/// Item counts are passed as long so large folders do not overflow an int.
 	/// </summary>
-	public delegate void BytesCallback(long bytes, string folder);
+	public delegate void FolderCountCallback(long count, string folder);
 
-	public delegate void ItemFoundCallback(string first, string second, string third, string fourth, int value);
+	public delegate void SummaryRowCallback(string first, string second, string third, string fourth, int value);
 
-	public delegate void FolderFoundCallback(string first, string second, string third, string fourth, int value);
+	public delegate void ContactRowCallback(string first, string second, string third, string fourth, int value);
 
-	public delegate void ProgressCallback(string first, string second, string third, int value);
+	public delegate void DistListRowCallback(string first, string second, string third, int value);
 
-	public delegate void MailCallback(string first, string second, string third, string fourth, int value);
+	public delegate void MailRowCallback(string first, string second, string third, string fourth, int value);
 
-	public delegate void ErrorCallback(string first, string second, int value);
+	public delegate void JournalRowCallback(string first, string second, int value);
 
-	public delegate void CompleteCallback();
+	public delegate void SummaryGridCallback();
 
-	public delegate void AttachmentCallback(string first, string second, string third, string fourth, string fifth, int value);
+	public delegate void HeaderRowCallback(string first, string second, string third, string fourth, string fifth, int value);
 
-	public delegate void CancelCallback();
+	public delegate void ContactGridCallback();
 
-	public delegate void PauseCallback();
+	public delegate void DistListGridCallback();
 
-	public delegate void ResumeCallback();
+	public delegate void MailGridCallback();
 
-	public delegate void StopCallback();
+	public delegate void JournalGridCallback();
 
-	public delegate void CloseCallback();
+	public delegate void HeaderGridCallback();
 }
