@@ -660,7 +660,7 @@ public sealed class ImportController
             //
             //  Update the total count with in the panel.
             //
-            mainForm.WarningLabel.Text = newCount.ToString();
+            mainForm.FolderCountValueLabel.Text = newCount.ToString();
         }
         catch (Exception ex)
         {
@@ -722,8 +722,8 @@ public sealed class ImportController
 
         // The second number is the length of the file list, not a per-file record total.
         mainForm.CountLabel.Text = "Records Count: " + cntRow + " of " + mainForm.FileListView.Items.Count + " Completed";
-        mainForm.SizeLabel.Text = srcFl;
-        mainForm.TypeLabel.Text = desFl;
+        mainForm.SourceLabel.Text = srcFl;
+        mainForm.OutputLabel.Text = desFl;
 
         Application.DoEvents();
     }
@@ -780,10 +780,10 @@ public sealed class ImportController
     public void ClearSummary()
     {
         Application.DoEvents();
-        mainForm.TypeLabel.Text = string.Empty;
-        mainForm.SizeLabel.Text = string.Empty;
+        mainForm.OutputLabel.Text = string.Empty;
+        mainForm.SourceLabel.Text = string.Empty;
         mainForm.CountLabel.Text = string.Empty;
-        mainForm.WarningLabel.Text = string.Empty;
+        mainForm.FolderCountValueLabel.Text = string.Empty;
         Application.DoEvents();
     }
 
@@ -1159,9 +1159,9 @@ public sealed class ImportController
     {
         Application.DoEvents();
 
-        mainForm.WarningLabel.Visible = true;
+        mainForm.FolderCountValueLabel.Visible = true;
         mainForm.HintLabel.Visible = true;
-        mainForm.LicenseLabel.Visible = true;
+        mainForm.FolderCountLabel.Visible = true;
     }
 
     /// <summary>
@@ -1179,7 +1179,7 @@ public sealed class ImportController
     {
         Application.DoEvents();
 
-        mainForm.OwnerValueLabel.Text = rowCount.ToString();
+        mainForm.ItemsValueLabel.Text = rowCount.ToString();
 
         Application.DoEvents();
     }
@@ -1200,9 +1200,9 @@ public sealed class ImportController
     {
         Application.DoEvents();
 
-        mainForm.WarningLabel.Visible = false;
+        mainForm.FolderCountValueLabel.Visible = false;
         mainForm.HintLabel.Visible = false;
-        mainForm.LicenseLabel.Visible = false;
+        mainForm.FolderCountLabel.Visible = false;
     }
 
     /// <summary>

@@ -30,14 +30,14 @@ public sealed partial class MainForm
 		this.NoteLabel = new System.Windows.Forms.Label();
 		this.TypeValueLabel = new System.Windows.Forms.Label();
 		this.CountLabel = new System.Windows.Forms.Label();
-		this.SizeLabel = new System.Windows.Forms.Label();
-		this.TypeLabel = new System.Windows.Forms.Label();
+		this.SourceLabel = new System.Windows.Forms.Label();
+		this.OutputLabel = new System.Windows.Forms.Label();
 		this.ScanProgress = new System.Windows.Forms.ProgressBar();
 		this.ExportProgress = new System.Windows.Forms.ProgressBar();
-		this.OwnerLabel = new System.Windows.Forms.Label();
-		this.OwnerValueLabel = new System.Windows.Forms.Label();
-		this.LicenseLabel = new System.Windows.Forms.Label();
-		this.WarningLabel = new System.Windows.Forms.Label();
+		this.ItemsLabel = new System.Windows.Forms.Label();
+		this.ItemsValueLabel = new System.Windows.Forms.Label();
+		this.FolderCountLabel = new System.Windows.Forms.Label();
+		this.FolderCountValueLabel = new System.Windows.Forms.Label();
 		this.HintLabel = new System.Windows.Forms.Label();
 		this.FolderTree = new System.Windows.Forms.TreeView();
 		this.FileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -261,21 +261,21 @@ public sealed partial class MainForm
 		this.CountLabel.Size = new System.Drawing.Size(0, 13);
 		this.CountLabel.TabIndex = 10;
 		// 
-		// SizeLabel
+		// SourceLabel
 		// 
-		this.SizeLabel.AutoSize = true;
-		this.SizeLabel.Location = new System.Drawing.Point(12, 346);
-		this.SizeLabel.Name = "SizeLabel";
-		this.SizeLabel.Size = new System.Drawing.Size(0, 13);
-		this.SizeLabel.TabIndex = 11;
+		this.SourceLabel.AutoSize = true;
+		this.SourceLabel.Location = new System.Drawing.Point(12, 346);
+		this.SourceLabel.Name = "SourceLabel";
+		this.SourceLabel.Size = new System.Drawing.Size(0, 13);
+		this.SourceLabel.TabIndex = 11;
 		// 
-		// TypeLabel
+		// OutputLabel
 		// 
-		this.TypeLabel.AutoSize = true;
-		this.TypeLabel.Location = new System.Drawing.Point(12, 362);
-		this.TypeLabel.Name = "TypeLabel";
-		this.TypeLabel.Size = new System.Drawing.Size(0, 13);
-		this.TypeLabel.TabIndex = 12;
+		this.OutputLabel.AutoSize = true;
+		this.OutputLabel.Location = new System.Drawing.Point(12, 362);
+		this.OutputLabel.Name = "OutputLabel";
+		this.OutputLabel.Size = new System.Drawing.Size(0, 13);
+		this.OutputLabel.TabIndex = 12;
 		// 
 		// ScanProgress
 		// 
@@ -291,41 +291,41 @@ public sealed partial class MainForm
 		this.ExportProgress.Size = new System.Drawing.Size(400, 16);
 		this.ExportProgress.TabIndex = 14;
 		// 
-		// OwnerLabel
+		// ItemsLabel
 		// 
-		this.OwnerLabel.AutoSize = true;
-		this.OwnerLabel.Location = new System.Drawing.Point(12, 426);
-		this.OwnerLabel.Name = "OwnerLabel";
-		this.OwnerLabel.Size = new System.Drawing.Size(70, 13);
-		this.OwnerLabel.TabIndex = 15;
-		this.OwnerLabel.Text = "Items copied:";
+		this.ItemsLabel.AutoSize = true;
+		this.ItemsLabel.Location = new System.Drawing.Point(12, 426);
+		this.ItemsLabel.Name = "ItemsLabel";
+		this.ItemsLabel.Size = new System.Drawing.Size(70, 13);
+		this.ItemsLabel.TabIndex = 15;
+		this.ItemsLabel.Text = "Items copied:";
 		// 
-		// OwnerValueLabel
+		// ItemsValueLabel
 		// 
-		this.OwnerValueLabel.AutoSize = true;
-		this.OwnerValueLabel.Location = new System.Drawing.Point(110, 426);
-		this.OwnerValueLabel.Name = "OwnerValueLabel";
-		this.OwnerValueLabel.Size = new System.Drawing.Size(0, 13);
-		this.OwnerValueLabel.TabIndex = 16;
+		this.ItemsValueLabel.AutoSize = true;
+		this.ItemsValueLabel.Location = new System.Drawing.Point(110, 426);
+		this.ItemsValueLabel.Name = "ItemsValueLabel";
+		this.ItemsValueLabel.Size = new System.Drawing.Size(0, 13);
+		this.ItemsValueLabel.TabIndex = 16;
 		// 
-		// LicenseLabel
+		// FolderCountLabel
 		// 
-		this.LicenseLabel.AutoSize = true;
-		this.LicenseLabel.Location = new System.Drawing.Point(12, 446);
-		this.LicenseLabel.Name = "LicenseLabel";
-		this.LicenseLabel.Size = new System.Drawing.Size(90, 13);
-		this.LicenseLabel.TabIndex = 17;
-		this.LicenseLabel.Text = "Records in folder:";
-		this.LicenseLabel.Visible = false;
+		this.FolderCountLabel.AutoSize = true;
+		this.FolderCountLabel.Location = new System.Drawing.Point(12, 446);
+		this.FolderCountLabel.Name = "FolderCountLabel";
+		this.FolderCountLabel.Size = new System.Drawing.Size(90, 13);
+		this.FolderCountLabel.TabIndex = 17;
+		this.FolderCountLabel.Text = "Records in folder:";
+		this.FolderCountLabel.Visible = false;
 		// 
-		// WarningLabel
+		// FolderCountValueLabel
 		// 
-		this.WarningLabel.AutoSize = true;
-		this.WarningLabel.Location = new System.Drawing.Point(110, 446);
-		this.WarningLabel.Name = "WarningLabel";
-		this.WarningLabel.Size = new System.Drawing.Size(0, 13);
-		this.WarningLabel.TabIndex = 18;
-		this.WarningLabel.Visible = false;
+		this.FolderCountValueLabel.AutoSize = true;
+		this.FolderCountValueLabel.Location = new System.Drawing.Point(110, 446);
+		this.FolderCountValueLabel.Name = "FolderCountValueLabel";
+		this.FolderCountValueLabel.Size = new System.Drawing.Size(0, 13);
+		this.FolderCountValueLabel.TabIndex = 18;
+		this.FolderCountValueLabel.Visible = false;
 		// 
 		// HintLabel
 		// 
@@ -358,14 +358,14 @@ public sealed partial class MainForm
 		this.ClientSize = new System.Drawing.Size(760, 472);
 		this.Controls.Add(this.FolderTree);
 		this.Controls.Add(this.HintLabel);
-		this.Controls.Add(this.WarningLabel);
-		this.Controls.Add(this.LicenseLabel);
-		this.Controls.Add(this.OwnerValueLabel);
-		this.Controls.Add(this.OwnerLabel);
+		this.Controls.Add(this.FolderCountValueLabel);
+		this.Controls.Add(this.FolderCountLabel);
+		this.Controls.Add(this.ItemsValueLabel);
+		this.Controls.Add(this.ItemsLabel);
 		this.Controls.Add(this.ExportProgress);
 		this.Controls.Add(this.ScanProgress);
-		this.Controls.Add(this.TypeLabel);
-		this.Controls.Add(this.SizeLabel);
+		this.Controls.Add(this.OutputLabel);
+		this.Controls.Add(this.SourceLabel);
 		this.Controls.Add(this.CountLabel);
 		this.Controls.Add(this.DetailsGroup);
 		this.Controls.Add(this.ModeGroup);

@@ -83,13 +83,13 @@ public sealed partial class MainForm : Form
 
 	public Label CountLabel;
 
-	public Label SizeLabel;
+	public Label SourceLabel;
 
 	public Label DateLabel;
 
-	public Label TypeLabel;
+	public Label OutputLabel;
 
-	public Label OwnerLabel;
+	public Label ItemsLabel;
 
 	public ProgressBar ExportProgress;
 
@@ -103,7 +103,7 @@ public sealed partial class MainForm : Form
 
 	public Label HintLabel;
 
-	public Label WarningLabel;
+	public Label FolderCountValueLabel;
 
 	public Button HelpButton;
 
@@ -113,7 +113,7 @@ public sealed partial class MainForm : Form
 
 	public Label AuthorLabel;
 
-	public Label LicenseLabel;
+	public Label FolderCountLabel;
 
 	public ToolStripMenuItem AddFolderMenuItem;
 
@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
 
 	public Label TypeValueLabel;
 
-	public Label OwnerValueLabel;
+	public Label ItemsValueLabel;
 
 	public Label PathValueLabel;
 

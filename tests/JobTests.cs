@@ -109,7 +109,7 @@ public class JobTests
 		Assert.Equal(new[] { "IPM.Note", "Sub" }, a.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 		Assert.Equal("Notes (2 records ) ", b.Nodes[1].Text);
 		Assert.Equal(new[] { "IPM.StickyNote", "IPM.DistList" }, b.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
-		Assert.Equal("3", form.OwnerValueLabel.Text);
+		Assert.Equal("3", form.ItemsValueLabel.Text);
 		form.Close();
 	}
 
