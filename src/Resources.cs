@@ -5,13 +5,13 @@ using System.Resources;
 
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 [DebuggerNonUserCode]
-internal sealed class Resources2
+internal sealed class Resources
 {
 	private static ResourceManager resourceMan;
 
 	private static CultureInfo resourceCulture;
 
-	internal Resources2()
+	internal Resources()
 	{
 	}
 }
