@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// One test a job of DESIGN.md, each through MainForm and the program's own actions, and the
-/// cases that the jobs' rules and branches rest on.
+/// One test for each thing the program does, each through MainForm and the program's own
+/// actions, and the cases that their rules and branches rest on.
 /// </summary>
 public class JobTests
 {
