@@ -590,11 +590,7 @@ public sealed class ImportController
     /// </summary>
     public int CountListItems()
     {
-        int value = 0;
-
-        value = mainForm.FileListView.Items.Count;
-
-        return value;
+        return mainForm.FileListView.Items.Count;
     }
 
     /// <summary>
@@ -843,8 +839,6 @@ public sealed class ImportController
         {
             Application.DoEvents();
 
-            string fName = psFolder;
-
             // A parent node always starts a new root, and it becomes NewRootNode; a child is
             // attached by matching hldrName against roots and their direct children.
             if (prntFlag == true)
@@ -852,7 +846,7 @@ public sealed class ImportController
                 //
                 //  Parent node should be added it to the root node
                 //
-                NewRootNode = new TreeNode(fName);
+                NewRootNode = new TreeNode(psFolder);
 
                 //
                 //  Invoke the node addition with the delegate
@@ -878,7 +872,7 @@ public sealed class ImportController
                         //
                         //  The second param has the value for displaying the folder watermarks on the nodes.
                         //
-                        mainForm.Invoke(new AddChildNodeDelegate(AddFolderNode), fName, clNode, parmTypes, mailCount);
+                        mainForm.Invoke(new AddChildNodeDelegate(AddFolderNode), psFolder, clNode, parmTypes, mailCount);
                     }
                     else
                     {
@@ -897,7 +891,7 @@ public sealed class ImportController
                                 //
                                 //  The second param has the value for displaying the folder watermarks on the nodes.
                                 //
-                                mainForm.Invoke(new AddChildNodeDelegate(AddFolderNode), fName, chNode, parmTypes, mailCount);
+                                mainForm.Invoke(new AddChildNodeDelegate(AddFolderNode), psFolder, chNode, parmTypes, mailCount);
                             }
                         }
                     }
@@ -949,10 +943,8 @@ public sealed class ImportController
         {
             Application.DoEvents();
 
-            string fName = psFolder;
-
             //  This code will show only folder name than the complete path of it.
-            FolderNode = new TreeNode(fName);
+            FolderNode = new TreeNode(psFolder);
             // FolderNode is overwritten on each call, so it always refers to the node created
             // last.
             childNode.Nodes.Add(FolderNode);
@@ -982,7 +974,7 @@ public sealed class ImportController
             //
             //  Assign image index to the nodes based on the folder name property.
             //
-            string trimNode = GetNameWithoutExtension(fName);
+            string trimNode = GetNameWithoutExtension(psFolder);
 
             if (trimNode.Equals("CALENDAR", StringComparison.OrdinalIgnoreCase))
             {
